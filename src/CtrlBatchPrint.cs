@@ -5,12 +5,10 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using Ini;
 using DevComponents.DotNetBar.Controls;
 
 using System.Collections;
 using System.IO;
-using CX1200Test.AppHelpForms;
 using CX1200Test.Properties;
 using DevComponents.DotNetBar;
 
