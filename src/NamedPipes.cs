@@ -5,6 +5,7 @@ using System.Runtime.InteropServices.ComTypes;
 using System.Runtime.InteropServices;
 using Microsoft.Win32.SafeHandles;
 using System.IO;
+using System.IO.Pipes;
 
 namespace CX1200Test
 {
@@ -13,8 +14,7 @@ namespace CX1200Test
     /// </summary>
     class NamedPipes
     {
-        FileStream fStream;
-        SafeFileHandle clientPipeHandle;
+        NamedPipeServerStream fStream;
 
         [DllImport("kernel32.dll", SetLastError = true)]
         public static extern SafeFileHandle CreateNamedPipe(
@@ -55,25 +55,15 @@ namespace CX1200Test
         {
             try
             {
-                // Pipe mode 0 is a byte stream with byte read mode and blocking waits. 255 allows
-                // unlimited instances, 200 is the buffer size each way, and timeout 0 takes the
-                // system default.
-                clientPipeHandle = CreateNamedPipe(sPipe,
-                     0x00000003 | // read/write access 
-                     0x40000000,  // overlapped 
-                     0,
-                     255, 200,
-                     200,
-                     0,
-                     IntPtr.Zero);
-                
-                if (clientPipeHandle.IsInvalid)
-                {
-                    return false;
-                }
-                // isAsync must be true because the handle was created with the overlapped flag.
-                // The 200-byte buffer matches the pipe's.
-                fStream = new FileStream(clientPipeHandle, FileAccess.ReadWrite, 200, true);
+                // Mono cannot wrap a Windows pipe handle in a FileStream, so the same pipe (the name
+                // after the last backslash) is served by NamedPipeServerStream: a byte stream with
+                // unlimited instances and a 200-byte buffer each way.
+                fStream = new NamedPipeServerStream(sPipe.Substring(sPipe.LastIndexOf('\\') + 1),
+                     PipeDirection.InOut,
+                     NamedPipeServerStream.MaxAllowedServerInstances,
+                     PipeTransmissionMode.Byte,
+                     PipeOptions.Asynchronous,
+                     200, 200);
                 return true;
             }
             catch (Exception ex)
@@ -85,15 +75,24 @@ namespace CX1200Test
 
         public bool Disconnect()
         {
-            DisconnectNamedPipe(clientPipeHandle);
+            if (fStream.IsConnected) fStream.Disconnect();
             return true;
         }
 
         public bool Connect()
         {
-            // Must follow a successful SetupPipe and come before Read or Write.
-            ConnectNamedPipe(clientPipeHandle, IntPtr.Zero);
-            return true;
+            // Must follow a successful SetupPipe and come before Read or Write. A pipe that is still
+            // connected stays with its client, as ConnectNamedPipe leaves it.
+            try
+            {
+                if (!fStream.IsConnected) fStream.WaitForConnection();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                trace.LogError("Exception Connect " + ex.Message);
+                return false;
+            }
         }
 
         public string Read()
@@ -110,7 +109,7 @@ namespace CX1200Test
                 // returned on any read exception, so callers cannot tell the two apart.
                 if (bytesRead != 0)
                 {
-                    return encoder.GetString(readBuffer);
+                    return encoder.GetString(readBuffer, 0, bytesRead);
                 }
                 else
                 {
@@ -132,8 +131,7 @@ namespace CX1200Test
             try
             {
                fStream.Write(messageBuffer, 0, messageBuffer.Length);
-               // Flush pushes the bytes into the pipe now instead of leaving them in the
-               // FileStream buffer.
+               // Flush pushes the bytes into the pipe now.
                fStream.Flush();
             }
             catch (Exception e)
