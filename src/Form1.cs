@@ -415,6 +415,7 @@ namespace CX1200Test
             this.comboBoxExPrinter.Name = "comboBoxExPrinter";
             this.comboBoxExPrinter.Size = new System.Drawing.Size(202, 26);
             this.comboBoxExPrinter.TabIndex = 71;
+            this.comboBoxExPrinter.SelectedIndexChanged += new System.EventHandler(this.comboBoxExPrinter_SelectedIndexChanged);
             // 
             // reflectionImage1
             // 
@@ -1051,6 +1052,7 @@ namespace CX1200Test
                         UpdateStatus();
                         trace.LogMsg("PRINTER ONLINE");
                         printerOnline = true;
+                        CheckPrinterSettings();
                     }
                     else
                     {
