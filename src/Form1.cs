@@ -48,6 +48,8 @@ namespace CX1200Test
         private CultureInfo m_KoreanCulture = new CultureInfo("ko-KR");
         private CultureInfo m_ChineseCulture = new CultureInfo("zh-CHS");
         private CultureInfo m_ChineseTradCulture = new CultureInfo("zh-tw");
+        // The language chosen in the Options tab, for the pipe worker's dialogs.
+        private CultureInfo pipeUICulture;
 
         private System.Windows.Forms.Timer timerVariableData;
         private DevComponents.DotNetBar.TabControl tabControl1;
@@ -796,6 +798,7 @@ namespace CX1200Test
         {
             // Set the new culture
             SetLanguage((Languages)Properties.Settings.Default.CurrentLanguage);
+            pipeUICulture = Thread.CurrentThread.CurrentUICulture;
             // Language was changed - update all controls
             UpdateStrings();
             ctrlCartridges1.UpdateStrings();
@@ -969,7 +972,6 @@ namespace CX1200Test
                             {
                                 bPrinterFound = true;
                                 trace.LogMsg("*** Found Printer " + printer);
-                                break;
                             }
                         }
                     }
@@ -2174,6 +2176,9 @@ namespace CX1200Test
                     }
                     // Read the pipe
                     string strPipeRead = myPipes.Read();
+                    // This worker took the window's language when it started. The dialogs of a
+                    // request follow the language chosen since in the Options tab.
+                    if (pipeUICulture != null) Thread.CurrentThread.CurrentUICulture = pipeUICulture;
                     // process the commands send in on the pipe
                     if (strPipeRead.StartsWith("CX1200 CONNECT") == true)
                     {
@@ -2364,7 +2369,7 @@ namespace CX1200Test
                                     else
                                     {
                                         myPipes.Write("CX1200 CHECK NOT OK" + '\0');
-                                        trace.LogMsg("<<< CX1200 CHECK PRINT PROOF");
+                                        trace.LogMsg("<<< CX1200 CHECK NOT OK");
                                         nCopiesInJob = 0;
                                     }
                                     bCheckOK = false;

@@ -29,6 +29,7 @@ namespace CX1200Test
 
         public void SetupTraceSource(string name, string file)
         {
+            if (listener != null) listener.Close();
             listener = new MyTraceListener(file);
             listener.Name = name;
         }

@@ -41,6 +41,12 @@ namespace CX1200Test.Tests
                     Form.calledFromDLL = args.Length >= 1;
                     if (args.Length >= 4) Form.printer = args[3];
                     Form.Shown += delegate { shown.Set(); };
+                    // Mono's WinForms posts every SynchronizationContext.Post (a worker's progress
+                    // signals) through one control made on the process's first UI thread; each
+                    // window here has a thread of its own, so that control is remade on this one.
+                    Control posts = new Control();
+                    posts.CreateControl();
+                    typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, posts);
                     Application.Run(Form);
                 }
                 catch (Exception e)
