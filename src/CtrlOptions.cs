@@ -172,6 +172,7 @@ namespace CX1200Test
         public void CollapseAll()
         {
             expandablePanel1.Expanded = false;
+            expandablePanel2.Expanded = false;
             expandablePanel3.Expanded = false;
             expandablePanel4.Expanded = false;
         }

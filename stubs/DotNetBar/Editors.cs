@@ -1,5 +1,5 @@
 // Stand-in for a Windows Forms UI library's numeric inputs: up-down boxes holding a value kept
-// between MinValue and MaxValue, raising ValueChanged.
+// between MinValue and MaxValue, raising ValueChanged; reading Value takes in typed text.
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -10,7 +10,7 @@ namespace DevComponents.Editors
     {
         public IntegerInput() { Minimum = int.MinValue; Maximum = int.MaxValue; }
 
-        public new int Value { get { return (int)base.Value; } set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); } }
+        public new int Value { get { if (UserEdit) ValidateEditText(); return (int)base.Value; } set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); } }
         public int MinValue { get { return (int)Minimum; } set { Minimum = value; } }
         public int MaxValue { get { return (int)Maximum; } set { Maximum = value; } }
         public bool AllowEmptyState { get; set; }
@@ -24,7 +24,7 @@ namespace DevComponents.Editors
 
         public DoubleInput() { Minimum = int.MinValue; Maximum = int.MaxValue; DecimalPlaces = 2; }
 
-        public new double Value { get { return (double)base.Value; } set { base.Value = Math.Max(Minimum, Math.Min(Maximum, (decimal)value)); } }
+        public new double Value { get { if (UserEdit) ValidateEditText(); return (double)base.Value; } set { base.Value = Math.Max(Minimum, Math.Min(Maximum, (decimal)value)); } }
         public double MinValue { get { return (double)Minimum; } set { Minimum = (decimal)value; } }
         public double MaxValue { get { return (double)Maximum; } set { Maximum = (decimal)value; } }
         public new double Increment { get { return (double)base.Increment; } set { base.Increment = (decimal)value; } }

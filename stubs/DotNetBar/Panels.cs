@@ -98,6 +98,13 @@ namespace DevComponents.DotNetBar
             base.OnSizeChanged(e);
         }
 
+        // Autoscaling scales the expanded size as it scales the panel and its children.
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            ExpandedBounds = new Rectangle(Location, Size.Round(new SizeF(ExpandedBounds.Width * factor.Width, ExpandedBounds.Height * factor.Height)));
+        }
+
         public bool Expanded
         {
             get { return expanded; }
