@@ -5,6 +5,15 @@
 set -e
 cd "$(dirname "$0")"
 [ -f src/bin/Debug/net48/CX1200Test.exe ] || dotnet build CX1200.sln
+# Printing through System.Drawing (the Quote tool's Print quote) goes to CUPS under Mono: winhost.sh starts
+# it with a cups-pdf printer named PDF, writing each job to ~/PDF.
+if ! command -v cupsd > /dev/null || [ ! -e /usr/lib/cups/backend/cups-pdf ]; then
+    { apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends cups printer-driver-cups-pdf; } > /dev/null
+fi
+# The Japanese, Korean and Chinese string tables need a font with those scripts.
+if ! fc-list :lang=ko | grep -q .; then
+    { apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends fonts-noto-cjk; } > /dev/null
+fi
 . stubs/win32/winhost.sh
 if ! pgrep -f "printer.exe CX1200\$" > /dev/null; then
     nohup mono stubs/printer/bin/printer.exe CX1200 > /dev/null 2>&1 &

@@ -61,15 +61,14 @@ namespace CX1200Test
         {
             get
             {
-                return _allowQuote;
+                return allowQuote;
             }
             set
             {
-                _allowQuote = value;
+                allowQuote = value;
                 UpdateTotalCost();
             }
         }
-        private bool _allowQuote;
 
 
         private XMLCartridges carts;
@@ -299,7 +298,6 @@ namespace CX1200Test
             // Any exception leaves both cost labels showing whatever they showed before.
             try
             {
-                // This reads allowQuote, which only SetAllowQuote assigns.
                 if (!allowQuote)
                 {
                     this.labelXTotalCost.Text = myStringHandler.GetString("NEW_WaitingForPrinting");
@@ -322,23 +320,23 @@ namespace CX1200Test
                             // Yield is scaled against a 5 percent coverage baseline. With a yield
                             // of 2000 pages and a last-job coverage of 10, the cartridge lasts
                             // 2000 / (10 / 5) = 1000 pages.
-                            YieldPerPage = Properties.Settings.Default.BlackYield / (c.lastPrintCoverage / 5);
+                            YieldPerPage = Properties.Settings.Default.BlackYield / (c.lastPrintCoverage / 5.0);
                             CartName = "Black";
                         }
                         else if (c.type == CartridgeType.CYAN)
                         {
-                            YieldPerPage = Properties.Settings.Default.CyanYield / (c.lastPrintCoverage / 5);
+                            YieldPerPage = Properties.Settings.Default.CyanYield / (c.lastPrintCoverage / 5.0);
                             CartName = "Cyan";
                         }
                         else if (c.type == CartridgeType.MAGENTA)
                         {
-                            YieldPerPage = Properties.Settings.Default.MagentaYield / (c.lastPrintCoverage / 5);
+                            YieldPerPage = Properties.Settings.Default.MagentaYield / (c.lastPrintCoverage / 5.0);
                             CartName = "Magenta";
 
                         }
                         else
                         {
-                            YieldPerPage = Properties.Settings.Default.YellowYield / (c.lastPrintCoverage / 5);
+                            YieldPerPage = Properties.Settings.Default.YellowYield / (c.lastPrintCoverage / 5.0);
                             CartName = "Yellow";
                         }
 
@@ -372,7 +370,7 @@ namespace CX1200Test
 
                     // The setting is stored in hundredths of an inch, so 400 becomes 4. Both
                     // branches below treat labelLength as inches.
-                    double labelLength = Properties.Settings.Default.LastJobPageLength / 100;
+                    double labelLength = Properties.Settings.Default.LastJobPageLength / 100.0;
 
                     string labelString;
 

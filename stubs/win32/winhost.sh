@@ -3,7 +3,8 @@
 # registry store, with HKLM\SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall); (re)writes printers.ini
 # (PRINTER_PORT, default 8631) and mono.config (/etc/mono/config plus dllentries sending the program's kernel32,
 # user32, gdi32 and winspool imports to stubs/win32/bin/libwin32.so, and the dll name libwin32 to that library);
-# exports WINHOST_DIR, MONO_CONFIG, MONO_IOMAP=all and MONO_REGISTRY_PATH; installs the PTPrint stand-in once built.
+# exports WINHOST_DIR, MONO_CONFIG, MONO_IOMAP=all and MONO_REGISTRY_PATH; installs the PTPrint stand-in once built;
+# starts CUPS, when installed, with a cups-pdf printer PDF as the default (System.Drawing prints through it).
 
 export WINHOST_DIR="${WINHOST_DIR:-/tmp/winhost}"
 winhost_lib="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/bin/libwin32.so"
@@ -40,3 +41,8 @@ export MONO_CONFIG="$WINHOST_DIR/mono.config" MONO_IOMAP=all MONO_REGISTRY_PATH=
 # The PTPrint stand-in, once built, installs itself into $WINHOST_DIR/ptprint with its registry entry.
 winhost_ptprint="$(dirname "$winhost_lib")/../../ptprint/bin/PTPrint.exe"
 [ ! -f "$winhost_ptprint" ] || mono "$winhost_ptprint" --install > /dev/null
+
+if command -v cupsd > /dev/null; then
+    pgrep -x cupsd > /dev/null || cupsd
+    lpstat -p PDF > /dev/null 2>&1 || { lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd && lpadmin -d PDF; } 2> /dev/null
+fi
