@@ -127,6 +127,10 @@ namespace CX1200Test {
             newXMLEle = xmlDocIn.CreateElement("removalDate"); 	// Create the removal date
             cartridgeElement.AppendChild(newXMLEle);
             newXMLEle.AppendChild(xmlDocIn.CreateTextNode(removalDate));
+
+            newXMLEle = xmlDocIn.CreateElement("showInOldCarts");
+            cartridgeElement.AppendChild(newXMLEle);
+            newXMLEle.AppendChild(xmlDocIn.CreateTextNode(showInOldCarts.ToString()));
         }
 
         /// <summary>

@@ -70,6 +70,11 @@ namespace CX1200Test.Tests
                 XElement hidden = XDocument.Load(RunningProgram.DataFolder + "/CX1200CartsOld_" + printer.Host + ".xml")
                     .Descendants("Cartridge").Single(c => (string)c.Element("serial") == old);
                 Assert.Equal("False", (string)hidden.Element("showInOldCarts"));
+
+                // The next swap saves the old list again and the hidden cartridge stays hidden.
+                printer.Set("CyanSerial", old + "-next");
+                StartTests.WaitFor(() => Rows(program, carts, "listViewExOld").Any(r => r[1] == swapped), "the next swap listed");
+                Assert.DoesNotContain(Rows(program, carts, "listViewExOld"), r => r[1] == old);
             }
         }
 
