@@ -15,6 +15,8 @@ if ! fc-list :lang=ko | grep -q .; then
     { apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends fonts-noto-cjk; } > /dev/null
 fi
 . stubs/win32/winhost.sh
+# Mono's file dialogs (the Quote tool's Save report) open in the Desktop folder and refuse to save without it.
+mkdir -p "$HOME/Desktop"
 if ! pgrep -f "printer.exe CX1200\$" > /dev/null; then
     nohup mono stubs/printer/bin/printer.exe CX1200 > /dev/null 2>&1 &
 fi

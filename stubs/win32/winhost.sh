@@ -3,7 +3,9 @@
 # registry store, with HKLM\SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall); (re)writes printers.ini
 # (PRINTER_PORT, default 8631) and mono.config (/etc/mono/config plus dllentries sending the program's kernel32,
 # user32, gdi32 and winspool imports to stubs/win32/bin/libwin32.so, and the dll name libwin32 to that library);
-# exports WINHOST_DIR, MONO_CONFIG, MONO_IOMAP=all and MONO_REGISTRY_PATH; installs the PTPrint stand-in once built;
+# writes fonts.conf, answering Windows' Microsoft Sans Serif (the forms' font, which their autoscaling measures)
+# with the Arial-metric font instead of the wider DejaVu Sans;
+# exports WINHOST_DIR, MONO_CONFIG, MONO_IOMAP=all, MONO_REGISTRY_PATH and FONTCONFIG_FILE; installs the PTPrint stand-in once built;
 # starts CUPS, when installed, with a cups-pdf printer PDF as the default (System.Drawing prints through it).
 
 export WINHOST_DIR="${WINHOST_DIR:-/tmp/winhost}"
@@ -36,7 +38,11 @@ winhost_map() {
     echo "</configuration>"
 } > "$WINHOST_DIR/mono.config"
 
-export MONO_CONFIG="$WINHOST_DIR/mono.config" MONO_IOMAP=all MONO_REGISTRY_PATH="$WINHOST_DIR/registry"
+printf '<?xml version="1.0"?>\n<fontconfig>\n\t<alias binding="same"><family>Microsoft Sans Serif</family><accept><family>Arial</family></accept></alias>\n\t<include>/etc/fonts/fonts.conf</include>\n</fontconfig>\n' \
+    > "$WINHOST_DIR/fonts.conf"
+
+export MONO_CONFIG="$WINHOST_DIR/mono.config" MONO_IOMAP=all MONO_REGISTRY_PATH="$WINHOST_DIR/registry" \
+    FONTCONFIG_FILE="$WINHOST_DIR/fonts.conf"
 
 # The PTPrint stand-in, once built, installs itself into $WINHOST_DIR/ptprint with its registry entry.
 winhost_ptprint="$(dirname "$winhost_lib")/../../ptprint/bin/PTPrint.exe"
