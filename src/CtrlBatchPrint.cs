@@ -406,9 +406,9 @@ namespace CX1200Test
                     ps.GetPrinterInfo(device, ref entry);
                     if (tw != null)
                     {
-                        tw.WriteLine("Printing Page " + cdlFile.ToString());
+                        tw.WriteLine("Printing Page " + cdlFile.File);
                     }
-                    trace.LogMsg("Printing Page  " + cdlFile.ToString());
+                    trace.LogMsg("Printing Page  " + cdlFile.File);
                     // In simulate mode nothing is sent to PTPrint, but states, logs and the pause
                     // still run as normal.
                     if (Settings.Default.BatchPrintSimulate == false)
@@ -424,7 +424,7 @@ namespace CX1200Test
                         }
                     }
 
-                    trace.LogMsg("Completed Printing Page" + cdlFile.ToString());
+                    trace.LogMsg("Completed Printing Page" + cdlFile.File);
                     p.state = CDLFileState.SENT;
                     backgroundWorkerPrintQueue.ReportProgress(50, p);
                     // There is a fixed 5 second pause after each page before the next one is sent.

@@ -11,6 +11,7 @@
 //                                 from the PTPrint.ini beside it) and "PTPrint Print Now" (spools the loaded file
 //                                 PageCopies times to that printer as one raw job, one page per copy ending in a
 //                                 form feed; the answer comes once the job is spooled). Run with the winhost env.
+//                                 Logs to its output and to PTPrint.log beside it.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -164,5 +165,6 @@ class PTPrint
     static void Log(string s)
     {
         Console.WriteLine(DateTime.Now.ToString("HH:mm:ss") + " PTPrint: " + s);
+        File.AppendAllText(Path.Combine(Dir, "PTPrint.log"), DateTime.Now.ToString("HH:mm:ss") + " " + s + "\n");
     }
 }
