@@ -20,16 +20,6 @@ using System.Text;
 
 class Driver
 {
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
-    struct DOC_INFO_1 { public string pDocName, pOutputFile, pDataType; }
-    [DllImport("winspool.Drv", EntryPoint = "OpenPrinterA")] static extern bool OpenPrinter(string printer, out IntPtr h, IntPtr pd);
-    [DllImport("winspool.Drv")] static extern bool ClosePrinter(IntPtr h);
-    [DllImport("winspool.Drv", EntryPoint = "StartDocPrinterA")] static extern bool StartDocPrinter(IntPtr h, int level, ref DOC_INFO_1 di);
-    [DllImport("winspool.Drv")] static extern bool EndDocPrinter(IntPtr h);
-    [DllImport("winspool.Drv")] static extern bool StartPagePrinter(IntPtr h);
-    [DllImport("winspool.Drv")] static extern bool EndPagePrinter(IntPtr h);
-    [DllImport("winspool.Drv")] static extern bool WritePrinter(IntPtr h, byte[] bytes, int count, out int written);
-
     static int Main(string[] args)
     {
         try
@@ -143,25 +133,7 @@ class Driver
 
     static bool Spool(string printer, int pages, string pageLength, string labelsPerPage)
     {
-        IntPtr h;
-        DOC_INFO_1 di = new DOC_INFO_1 { pDocName = "CX1200 driver job", pDataType = "RAW" };
-        bool ok = false;
-        if (OpenPrinter(printer, out h, IntPtr.Zero))
-        {
-            if (StartDocPrinter(h, 1, ref di))
-            {
-                ok = true;
-                for (int i = 1; ok && i <= pages; i++)
-                {
-                    byte[] page = Encoding.ASCII.GetBytes("Page " + i + " of " + pages + ", length " + pageLength
-                        + "/1200 in, " + labelsPerPage + " labels per page\r\n\f");
-                    int written;
-                    ok = StartPagePrinter(h) && WritePrinter(h, page, page.Length, out written) && written == page.Length && EndPagePrinter(h);
-                }
-                ok = EndDocPrinter(h) && ok;
-            }
-            ClosePrinter(h);
-        }
-        return ok;
+        return RawJob.Send(printer, "CX1200 driver job", pages, i => Encoding.ASCII.GetBytes("Page " + i + " of " + pages
+            + ", length " + pageLength + "/1200 in, " + labelsPerPage + " labels per page\r\n\f"));
     }
 }

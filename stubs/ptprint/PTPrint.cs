@@ -30,16 +30,6 @@ class PTPrint
     [DllImport("user32.dll")] static extern uint RegisterWindowMessage(string name);
     [DllImport("kernel32")] static extern uint GetPrivateProfileString(string section, string key, string def, StringBuilder value, int size, string file);
 
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
-    struct DOC_INFO_1 { public string pDocName, pOutputFile, pDataType; }
-    [DllImport("winspool.Drv", EntryPoint = "OpenPrinterA")] static extern bool OpenPrinter(string printer, out IntPtr h, IntPtr pd);
-    [DllImport("winspool.Drv")] static extern bool ClosePrinter(IntPtr h);
-    [DllImport("winspool.Drv", EntryPoint = "StartDocPrinterA")] static extern bool StartDocPrinter(IntPtr h, int level, ref DOC_INFO_1 di);
-    [DllImport("winspool.Drv")] static extern bool EndDocPrinter(IntPtr h);
-    [DllImport("winspool.Drv")] static extern bool StartPagePrinter(IntPtr h);
-    [DllImport("winspool.Drv")] static extern bool EndPagePrinter(IntPtr h);
-    [DllImport("winspool.Drv")] static extern bool WritePrinter(IntPtr h, byte[] bytes, int count, out int written);
-
     // Under plain mono the assembly's own path (a "\" in it is the monitor's separator); in the bundle only
     // the process's executable knows the folder.
     static readonly string Exe = typeof(PTPrint).Assembly.Location.Replace('\\', '/');
@@ -141,23 +131,7 @@ class PTPrint
         byte[] page = File.ReadAllBytes(file);
         Array.Resize(ref page, page.Length + 1);
         page[page.Length - 1] = (byte)'\f';
-        IntPtr h;
-        DOC_INFO_1 di = new DOC_INFO_1 { pDocName = Path.GetFileName(file), pDataType = "RAW" };
-        bool ok = false;
-        if (OpenPrinter(loadedPrinter, out h, IntPtr.Zero))
-        {
-            if (StartDocPrinter(h, 1, ref di))
-            {
-                ok = true;
-                for (int i = 0; ok && i < loadedCopies; i++)
-                {
-                    int written;
-                    ok = StartPagePrinter(h) && WritePrinter(h, page, page.Length, out written) && written == page.Length && EndPagePrinter(h);
-                }
-                ok = EndDocPrinter(h) && ok;
-            }
-            ClosePrinter(h);
-        }
+        bool ok = RawJob.Send(loadedPrinter, Path.GetFileName(file), loadedCopies, i => page);
         Log("Print Now: " + loadedFile + " x " + loadedCopies + " to " + loadedPrinter + (ok ? " spooled" : " FAILED"));
         return ok;
     }
