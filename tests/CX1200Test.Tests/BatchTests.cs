@@ -51,7 +51,7 @@ namespace CX1200Test.Tests
         {
             program = new RunningProgram();
             File.WriteAllLines(Ini, File.ReadAllLines(Ini).Select(l => l.StartsWith("Model=") ? "Model=" + model : l));
-            program.Ui(() => ((DevComponents.DotNetBar.TabControl)program.Field("tabControl1")).SelectedTab = (TabItem)program.Field("tabItemBatch"));
+            program.ShowTab("tabItemBatch");
             File.WriteAllLines(Ini, File.ReadAllLines(Ini).Select(l => l.StartsWith("Model=") ? "Model=0" : l));
             batch = (CtrlBatchPrint)program.Field("ctrlBatchPrint1");
             return program;

@@ -33,7 +33,7 @@ namespace CX1200Test.Tests
         static RunningProgram StartOnCartridges(out CtrlCartridges carts)
         {
             RunningProgram program = new RunningProgram();
-            program.Ui(() => ((DevComponents.DotNetBar.TabControl)program.Field("tabControl1")).SelectedTab = (TabItem)program.Field("tabItemCarts"));
+            program.ShowTab("tabItemCarts");
             carts = (CtrlCartridges)program.Field("ctrlCartridges1");
             return program;
         }

@@ -17,7 +17,7 @@ namespace CX1200Test.Tests
         static RunningProgram StartOnContact(out CtrlContact contact)
         {
             RunningProgram program = new RunningProgram();
-            program.Ui(() => ((DevComponents.DotNetBar.TabControl)program.Field("tabControl1")).SelectedTab = (TabItem)program.Field("tabItemContact"));
+            program.ShowTab("tabItemContact");
             contact = (CtrlContact)program.Field("ctrlContact1");
             return program;
         }

@@ -22,7 +22,7 @@ namespace CX1200Test.Tests
 
         static void ChooseOptionsTab(RunningProgram program)
         {
-            program.Ui(() => ((TabControl)program.Field("tabControl1")).SelectedTab = (TabItem)program.Field("tabItemOffsets"));
+            program.ShowTab("tabItemOffsets");
         }
 
         // Runs action from the window's message loop, as a click's handler runs: Mono runs an

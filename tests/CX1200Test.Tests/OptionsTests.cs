@@ -34,7 +34,7 @@ namespace CX1200Test.Tests
         static RunningProgram StartOnOptions()
         {
             RunningProgram program = new RunningProgram();
-            program.Ui(() => ((DevComponents.DotNetBar.TabControl)program.Field("tabControl1")).SelectedTab = (TabItem)program.Field("tabItemOffsets"));
+            program.ShowTab("tabItemOffsets");
             return program;
         }
 
@@ -75,7 +75,7 @@ namespace CX1200Test.Tests
                 {
                     program.Ui(() => Options<ComboBoxEx>(program, "comboBoxExUnits").SelectedIndex = 1);
                     program.Call("UpdateStatus");
-                    program.Ui(() => ((DevComponents.DotNetBar.TabControl)program.Field("tabControl1")).SelectedTab = (TabItem)program.Field("tabItemCost"));
+                    program.ShowTab("tabItemCost");
 
                     Assert.Equal("mm", program.Ui(() => Options<LabelX>(program, "labelXVertOffsetUnits").Text));
                     Assert.EndsWith(" m", program.Ui(() => ((LabelX)program.Field("labelXStock")).Text));

@@ -34,7 +34,7 @@ namespace CX1200Test.Tests
         static RunningProgram StartOnQuote(out CtrlQuoteTool quote)
         {
             RunningProgram program = new RunningProgram();
-            program.Ui(() => ((DevComponents.DotNetBar.TabControl)program.Field("tabControl1")).SelectedTab = (TabItem)program.Field("tabItemCost"));
+            program.ShowTab("tabItemCost");
             quote = (CtrlQuoteTool)program.Field("ctrlQuoteTool1");
             return program;
         }

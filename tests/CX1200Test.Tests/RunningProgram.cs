@@ -67,6 +67,12 @@ namespace CX1200Test.Tests
             return (T)Form.Invoke(f);
         }
 
+        // Chooses one of the window's tabs, as a click on it does.
+        public void ShowTab(string tabItem)
+        {
+            Ui(() => ((DevComponents.DotNetBar.TabControl)Field("tabControl1")).SelectedTab = (DevComponents.DotNetBar.TabItem)Field(tabItem));
+        }
+
         public object Field(string name)
         {
             return typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);

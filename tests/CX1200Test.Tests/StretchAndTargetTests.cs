@@ -54,7 +54,7 @@ namespace CX1200Test.Tests
                 string ini = File.ReadAllText(Ini), ptprint = File.ReadAllText(PTPrintIni);
                 try
                 {
-                    program.Ui(() => ((DevComponents.DotNetBar.TabControl)program.Field("tabControl1")).SelectedTab = (TabItem)program.Field("tabItemOffsets"));
+                    program.ShowTab("tabItemOffsets");
                     test(program);
                 }
                 finally
