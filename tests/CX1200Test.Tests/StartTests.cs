@@ -402,8 +402,9 @@ namespace CX1200Test.Tests
                     DateTime stop = DateTime.Now;
                     printer.Dispose();
                     stopped = true;
-                    StartTests.WaitFor(() => StartTests.Logged(stop, "SETTING PRINTER TO OFFLINE"), "the printer was not set offline");
-                    Assert.False((bool)program.Field("printerOnline"));
+                    // Waits on this window's flag: an earlier test's window may log the same line as it ends.
+                    StartTests.WaitFor(() => !(bool)program.Field("printerOnline"), "the printer was not set offline");
+                    Assert.True(StartTests.Logged(stop, "SETTING PRINTER TO OFFLINE"));
                     program.Call("UpdateStatus");
                     Assert.False(program.Form.IsDisposed);
                 }
