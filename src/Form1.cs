@@ -1022,6 +1022,7 @@ namespace CX1200Test
                 trace.LogMsg("HandleNewPrinter Failed  ");
                 DevComponents.DotNetBar.MessageBoxEx.Show(myStringHandler.GetString("ErrorPrinterOffline"), myStringHandler.GetString("Error"));
                 Close();
+                return;
             }
 
             bool bTempSuccsess = false;
@@ -1042,11 +1043,6 @@ namespace CX1200Test
                     {
                         // Get Intinal Page Print
                         if (dwInitialPage == 0) dwInitialPage = cx1200Status.dwTotalPagesPrinted;
-
-                        // Set File for cartridges
-                        // Create XML File for non PTPrint users
-                        myCarts.SetFile(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200Carts_" + cx1200Status.HostName + ".xml");
-                        myOldCarts.SetFile(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200CartsOld_" + cx1200Status.HostName + ".xml");
 
                         // Create data from web data or XML file
                         trace.LogMsg("UpdateDataFromXML");
@@ -1565,7 +1561,7 @@ namespace CX1200Test
                     if (pi2.pPortName.StartsWith("IP_")) sIp = pi2.pPortName.Remove(0, 3);
                     else if (pi2.pPortName.StartsWith("http://")) sIp = pi2.pPortName.Remove(0, 7);
                     else sIp = pi2.pPortName;
-                    cx1200Status.HostName = sIp;
+                    SetHostName(sIp);
                     trace.LogMsg("Using printer " + printer + " at " + sIp);
                 }
                 else
@@ -1580,6 +1576,21 @@ namespace CX1200Test
                 return false;
             }
             return true;
+        }
+        /// <summary>
+        /// Points the status reader at the printer's host and, for a printer the poll reads (not
+        /// a file printer), the cartridge files at that host's. Under the poll's lock, so that no
+        /// poll mixes two printers.
+        /// </summary>
+        private void SetHostName(string sHost)
+        {
+            lock (myCarts)
+            {
+                cx1200Status.HostName = sHost;
+                if (IsPrinterSetToFile(printer) == true) return;
+                myCarts.SetFile(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200Carts_" + sHost + ".xml");
+                myOldCarts.SetFile(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200CartsOld_" + sHost + ".xml");
+            }
         }
         private void SetLanguage(Languages lang)
         {
@@ -2243,9 +2254,7 @@ namespace CX1200Test
                         if (strValues.Length >= 5)
                         {
                             printer = strValues[4];
-                            Properties.Settings.Default.DefaultPrinter = printer;
                             cx1200Status.PrinterName = printer;
-                            Properties.Settings.Default.Save();
                         }
                         if (strValues.Length >= 4)
                         {
@@ -2271,6 +2280,7 @@ namespace CX1200Test
                             trace.LogMsg("Printer (" + printer + ") changed from default (" + CX1200Test.Properties.Settings.Default.DefaultPrinter + ")");
                             cx1200Status.PrinterName = printer;
                             Properties.Settings.Default.DefaultPrinter = printer;
+                            Properties.Settings.Default.Save();
                             HandleNewPrinter();
                         }
                         // Printing to a file answers OK FILE, and no supply checks follow.
@@ -2655,8 +2665,6 @@ namespace CX1200Test
                         {
                             printer = strValues[4];
                             cx1200Status.PrinterName = printer;
-                            Properties.Settings.Default.DefaultPrinter = printer;
-                            Properties.Settings.Default.Save();
                         }
                         if (strValues.Length >= 4)
                         {
@@ -2679,6 +2687,7 @@ namespace CX1200Test
                             trace.LogMsg("Printer (" + printer + ") changed from default (" + CX1200Test.Properties.Settings.Default.DefaultPrinter + ")");
                             cx1200Status.PrinterName = printer;
                             CX1200Test.Properties.Settings.Default.DefaultPrinter = printer;
+                            CX1200Test.Properties.Settings.Default.Save();
                             HandleNewPrinter();
                         }
 
@@ -2864,7 +2873,7 @@ namespace CX1200Test
             CX1200Test.PrinterSettings printerSettings = new PrinterSettings();
             PrinterSettings.PRINTER_INFO_2 pi2 = new PrinterSettings.PRINTER_INFO_2();
 
-            printerSettings.GetPrinterInfo(comboBoxExPrinter.SelectedItem.ToString(), ref pi2);
+            if (printerSettings.GetPrinterInfo(comboBoxExPrinter.SelectedItem.ToString(), ref pi2) == false) return;
 
             // USB ports only update the label. The host, printer name and saved default are left
             // as they were.
@@ -2878,7 +2887,8 @@ namespace CX1200Test
                 if (pi2.pPortName.StartsWith("IP_")) sIp = pi2.pPortName.Remove(0, 3);
                 else if (pi2.pPortName.StartsWith("http://")) sIp = pi2.pPortName.Remove(0, 7);
                 else sIp = pi2.pPortName;
-                cx1200Status.HostName = sIp;
+                printer = comboBoxExPrinter.SelectedItem.ToString();
+                SetHostName(sIp);
                 labelXPrinterAddress.Text = myStringHandler.GetString("on") + " " + sIp;
                 cx1200Status.PrinterName = comboBoxExPrinter.SelectedItem.ToString();
                 CX1200Test.Properties.Settings.Default.DefaultPrinter = comboBoxExPrinter.SelectedItem.ToString();

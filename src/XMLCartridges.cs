@@ -26,11 +26,12 @@ namespace CX1200Test
         /// reach it.
         /// </summary>
         private static readonly XMLCartridges instance = new XMLCartridges();
+        // Starting stock, in feet, before any file is read.
+        private const int startingStock = 1250;
         private XMLCartridges()
         {
-            // Starting stock before any file is read. Refresh overwrites it only when the file has
-            // a StockRemaining element.
-            stockRemaining = 1250;
+            // Refresh overwrites it only when the file has a StockRemaining element.
+            stockRemaining = startingStock;
 
             trace = TracerST.Instance;
             xmlDoc = new XmlDocument();
@@ -80,7 +81,9 @@ namespace CX1200Test
         {
             cartridgeFile = fileIn;
             // Setting the path reloads at once, so the in-memory values always come from the newly
-            // named file.
+            // named file, or are those of a first start while it has none.
+            nPagesOnPrinter = 0;
+            stockRemaining = startingStock;
             Refresh();
         }
 

@@ -9,23 +9,29 @@ using System.Threading;
 namespace CX1200Test.Tests
 {
     // Runs the printer stand-in (stubs/printer) for a printers.ini entry of its own on a free port,
-    // with a fresh state file, and removes the entry again when disposed.
+    // with a fresh state file, and removes the entry again when disposed. Named Name unless a test
+    // asks for another printer of the driver.
     public sealed class PrinterStandIn : IDisposable
     {
         public const string Name = "CX1200 StatusTest";
         public readonly string Host = "127.0.0.1:" + FreePort();
         readonly string dir = Environment.GetEnvironmentVariable("WINHOST_DIR") ?? "/tmp/winhost";
-        readonly string entry;
+        readonly string name, entry;
         readonly Process process;
 
-        public PrinterStandIn()
+        public PrinterStandIn() : this(Name)
         {
-            entry = "\n[" + Name + "]\nDriver=CX1200 Label Printer\nPort=IP_" + Host + "\n";
+        }
+
+        internal PrinterStandIn(string name)
+        {
+            this.name = name;
+            entry = "\n[" + name + "]\nDriver=CX1200 Label Printer\nPort=IP_" + Host + "\n";
             File.AppendAllText(Path.Combine(dir, "printers.ini"), entry);
             File.Delete(StateFile);
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "CX1200.sln"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-            process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(root, "stubs/printer/bin/printer.exe") + "\" \"" + Name + "\"") { UseShellExecute = false });
+            process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(root, "stubs/printer/bin/printer.exe") + "\" \"" + name + "\"") { UseShellExecute = false });
             for (int i = 0; !File.Exists(StateFile) || !Listening(); i++)
             {
                 if (i == 300) throw new TimeoutException("printer stand-in did not start");
@@ -35,7 +41,7 @@ namespace CX1200Test.Tests
 
         public string StateFile
         {
-            get { return Path.Combine(dir, "printer-" + Name + ".state"); }
+            get { return Path.Combine(dir, "printer-" + name + ".state"); }
         }
 
         // A value of the state file, null while the file lacks it.

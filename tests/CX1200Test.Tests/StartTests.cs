@@ -259,6 +259,36 @@ namespace CX1200Test.Tests
         }
 
         [Fact]
+        public void AnotherPrinterChosenInTheComboIsPolledIntoItsOwnFilesTheFilePrinterNotAtAllAndADriverJobTurnsBack()
+        {
+            using (PrinterStandIn office = new PrinterStandIn("CX1200 Office"))
+            using (RunningProgram program = new RunningProgram())
+            {
+                office.Set("CyanFill", printer.Get("CyanFill") == "12" ? "13" : "12");
+                office.Set("TotalPages", "4000");
+                ComboBoxEx combo = (ComboBoxEx)program.Field("comboBoxExPrinter");
+                program.Ui(() => combo.SelectedItem = "CX1200 Office");
+                string first = File.ReadAllText(CartsFile(""));
+                WaitFor(() => Text(program, "labelXCyanLabelsLeft") == office.Get("CyanFill") + "%", "the office printer was not polled");
+                Assert.Equal(Str(program, "TotalPagesPrinted") + " 4000", Text(program, "labelXTotalPagesPrinted"));
+                // Its own file, started as at a first start: nothing charged for the pages it had.
+                Assert.Equal(1250, StockInFile(RunningProgram.DataFolder + "/CX1200Carts_" + office.Host + ".xml"));
+                Assert.Equal(first, File.ReadAllText(CartsFile("")));
+
+                DateTime chosen = DateTime.Now;
+                program.Ui(() => combo.SelectedItem = "CX1200 File");
+                WaitFor(() => Logged(chosen, "PRINT TO FILE"), "the poller did not see the file port");
+                Assert.True((bool)program.Field("printerOnline"));
+                using (PipeClient pipe = new PipeClient())
+                {
+                    Assert.Equal("CX1200 CHECK OK", pipe.Ask("CX1200 CHECK,1,1100,1," + PrinterStandIn.Name + ",1"));
+                }
+                Assert.Equal(printer.Host, CX1200StatusReader.Instance.HostName);
+                WaitFor(() => Text(program, "labelXCyanLabelsLeft") == printer.Get("CyanFill") + "%", "the first printer was not polled again");
+            }
+        }
+
+        [Fact]
         public void EachTabShowsItsTitleAndTheStatusTabIdle()
         {
             // Standard memory: the batch tab then starts no PTPrint.
