@@ -1541,7 +1541,7 @@ namespace CX1200Test
         }
         /// <summary>
         /// Takes the printer from the saved default, reads its port and sets the status reader's
-        /// host. It returns false when the port cannot be read.
+        /// host and the cartridge files (SetHostName). It returns false when the port cannot be read.
         /// </summary>
         private bool HandleNewPrinter()
         {
