@@ -2127,8 +2127,9 @@ namespace CX1200Test
             DialogResult dr = fns.ShowDialog();
             if (dr == DialogResult.OK)
             {
-                // The new stock length replaces the stored value outright and is saved at once.
-                lock (this)
+                // The new stock length replaces the stored value outright and is saved at once,
+                // under the poll's lock, so that a poll's reload of the file cannot undo it.
+                lock (myCarts)
                 {
                     myCarts.stockRemaining = fns.nStockLength;
                     myCarts.CreateXMLAndSave();

@@ -93,12 +93,12 @@ namespace CX1200Test
         /// <returns>true for success, false for failure</returns>
         public bool CreateXMLAndSave()
         {
-            // clear the doc
-            xmlDoc = new XmlDocument();
             // Each save writes the whole document from the current list and counts, so a cartridge
             // taken out of installedCartridges is gone from the file after the next save.
             lock (this)
             {
+                // clear the doc
+                xmlDoc = new XmlDocument();
                 xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", "no"));
 
                 // create root element
