@@ -458,7 +458,10 @@ namespace CX1200Test
             }
             return null;
         }
-        private void PrintAllStickers()
+        /// <summary>
+        /// Returns false, after telling the user, when the stickers could not be printed.
+        /// </summary>
+        private bool PrintAllStickers()
         {
             // The template is copied to the temp folder, read there and then overwritten with the
             // substituted text. The shipped label file is never changed.
@@ -608,10 +611,13 @@ namespace CX1200Test
                 // The finished file is sent raw to the printer named by the status reader.
                 printDialog.PrintRawFile("CX1200 Stickers");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                DevComponents.DotNetBar.MessageBoxEx.Show("Error sending file " + filePath);
+                trace.LogMsg("Exception Sending Stickers " + filePath + "  " + ex.Message);
+                return false;
             }
-
+            return true;
         }
 
         private void buttonXPrintStockSticker_Click(object sender, EventArgs e)
@@ -627,10 +633,9 @@ namespace CX1200Test
             this.Update();
             Thread.Sleep(1000);
         
-            PrintAllStickers();
+            if (PrintAllStickers() == false) return;
 
-            // Set after every confirmed print. PrintAllStickers returns normally even when it
-            // fails.
+            // Set after every sticker print that was sent.
             Properties.Settings.Default.LastJobCopies = 10;
             Properties.Settings.Default.Save();
         

@@ -531,7 +531,8 @@ namespace CX1200Test
 
         /// <summary>
         /// Returns the InstallLocation of the first Uninstall entry whose DisplayName starts with
-        /// "PTPrint", or "" when none is found. Callers append "\PTPrint.ini" either way.
+        /// "PTPrint", or "" when none is found or it has none. Callers append "\PTPrint.ini"
+        /// either way.
         /// </summary>
         private string GetPTPrintInstallLocation()
         {
@@ -545,7 +546,8 @@ namespace CX1200Test
                 if (ValueNameExists(subKey.GetValueNames(), "DisplayName"))
                     if (subKey.GetValue("DisplayName").ToString().StartsWith("PTPrint"))
                     {
-                        loc = subKey.GetValue("InstallLocation").ToString();
+                        loc = subKey.GetValue("InstallLocation", "").ToString();
+                        subKey.Close();
                         break;
                     }
                 subKey.Close();
@@ -559,6 +561,8 @@ namespace CX1200Test
         {
             double currentStretch = (double)0.0;
             double correctionAmount = (double)10.0;
+            // Set does nothing until a letter has been chosen.
+            if (comboBoxExCalValues.SelectedItem == null) return;
             string currentItem = comboBoxExCalValues.SelectedItem.ToString();
             // The letter picks the correction in steps of 0.01 around 'U', which gives exactly
             // 10.0. For example 'A' is 20 letters before 'U', so it gives 10.0 - 0.20 = 9.80, and
@@ -585,7 +589,8 @@ namespace CX1200Test
             }
             comboBoxExCalValues.Enabled = false;
             buttonXSetStretch.Enabled = false;
-            MessageBoxEx.Show(myStringHandler.GetString("NEW_StretchSuccess") + " " + currentItem);
+            if (String.IsNullOrEmpty(PTPrintInstallLocation)) MessageBoxEx.Show(myStringHandler.GetString("NEW_ErrorSettingValue"));
+            else MessageBoxEx.Show(myStringHandler.GetString("NEW_StretchSuccess") + " " + currentItem);
             buttonXCalibrateStretch.Enabled = true;
             this.Update();
         }        
@@ -594,7 +599,7 @@ namespace CX1200Test
         private void buttonXCalibrateStretch_Click(object sender, EventArgs e)
         {
             // This button is re-enabled by buttonXSetStretch_Click after a calibration letter has
-            // been applied.
+            // been applied, or at once when the file could not be sent.
             buttonXCalibrateStretch.Enabled = false;
             // Fixed header and page length values are sent before the raw calibration file is
             // printed.
@@ -621,6 +626,8 @@ namespace CX1200Test
             {
                 MessageBoxEx.Show("Error sending file " + stretchCalibrationFile);
                 trace.LogMsg("Exception Sending Stretch Calibration " + stretchCalibrationFile + "  " + ex.Message);
+                // Nothing was printed, so the calibration can be tried again.
+                buttonXCalibrateStretch.Enabled = true;
             }
             
         }

@@ -189,10 +189,13 @@ namespace CX1200Test
 
             // The whole source image is stretched into destRect.
             e.Graphics.DrawImage(img, destRect, 0, 0, img.Width, img.Height, GraphicsUnit.Pixel);
+            img.Dispose();
         }
 
         public void StartPrint(Stream streamToPrint, string streamType)
         {
+            // Taken off first, so that a second print does not handle each page twice.
+            printDocument1.PrintPage -= new PrintPageEventHandler(printDoc_PrintPage);
             printDocument1.PrintPage += new PrintPageEventHandler(printDoc_PrintPage);
             // The stream is kept in a field because the PrintPage handler reads it during Print.
             this.streamToPrint = streamToPrint;
@@ -260,6 +263,9 @@ namespace CX1200Test
             // A fixed name in the temp folder, so each print overwrites the previous capture.
             string filename = Path.GetTempPath() + "TorlafenQuote.jpg";
             MyImage.Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
+            g2.Dispose();
+            g1.Dispose();
+            MyImage.Dispose();
             
 
             // The stream must stay open while printDoc_PrintPage builds the image from it. It is

@@ -82,6 +82,7 @@ namespace CX1200Test
             cartridgeFile = fileIn;
             // Setting the path reloads at once, so the in-memory values always come from the newly
             // named file, or are those of a first start while it has none.
+            installedCartridges.Clear();
             nPagesOnPrinter = 0;
             stockRemaining = startingStock;
             Refresh();
@@ -216,21 +217,25 @@ namespace CX1200Test
         {
             lock (this)
             {
-                // clear installed cartridges
-                installedCartridges.Clear();
-                FileStream oFileStream;
                 try
                 {
                     // FileShare.ReadWrite lets the file be read while another handle has it open
                     // for writing.
-                    oFileStream = new FileStream(cartridgeFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    xmlDoc.Load(oFileStream);
-                    oFileStream.Close();
+                    using (FileStream oFileStream = new FileStream(cartridgeFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        xmlDoc.Load(oFileStream);
+                    }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    // A file that cannot be read leaves the cartridges as they were, so that the
+                    // next save does not write an empty list over them.
+                    trace.LogError("Exception reading carts file " + ex.Message);
                     return;
                 }
+
+                // clear installed cartridges
+                installedCartridges.Clear();
 
                 // get the root element
                 XmlElement rootElement = xmlDoc.DocumentElement;

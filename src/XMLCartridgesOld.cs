@@ -56,6 +56,7 @@ namespace CX1200Test
             cartridgeFile = fileIn;
             // Setting the path reloads the list at once. The list then reflects the new file, or
             // is empty if the file can't be read.
+            this.oldCartridges.Clear();
             RefreshOldCarts();
         }
 
@@ -75,10 +76,11 @@ namespace CX1200Test
                 tmpDoc = new XmlDocument();
                 try
                 {
-                    FileStream reader = new FileStream(
-                            cartridgeFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    tmpDoc.Load(reader);
-                    reader.Close();
+                    using (FileStream reader = new FileStream(
+                            cartridgeFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        tmpDoc.Load(reader);
+                    }
                 }
                 catch (Exception e)
                 {
@@ -93,6 +95,8 @@ namespace CX1200Test
                 // Every cartridge whose serial matches is flagged, not only the first, so
                 // duplicate entries are all hidden. The comparison is exact and case-sensitive.
                 XmlNode cartsNode = element.SelectSingleNode("OldCartridges");
+                // A file without OldCartridges has no cartridge to hide.
+                if (cartsNode == null) return;
 
                 // Loop through and look at each node:
                 for (int c = 0; c < cartsNode.ChildNodes.Count; c++)
@@ -126,11 +130,12 @@ namespace CX1200Test
                 }
 
                 // create the file again
-                FileStream writer = new FileStream(
-                    cartridgeFile, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
-                // The whole file is rewritten from the copy, so content not touched above is kept.
-                tmpDoc.Save(writer);
-                writer.Close();
+                using (FileStream writer = new FileStream(
+                    cartridgeFile, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
+                {
+                    // The whole file is rewritten from the copy, so content not touched above is kept.
+                    tmpDoc.Save(writer);
+                }
             }
         }
 
@@ -253,22 +258,24 @@ namespace CX1200Test
         // clear and create the list of all older carts
         public void RefreshOldCarts()
         {
-            // Cleared first, so a file that can't be read leaves the list empty rather than stale.
-            this.oldCartridges.Clear();
-
             // Load up all the carts
             try
             {
-                FileStream reader = new FileStream(
-                        cartridgeFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                xmlDoc.Load(reader);
-                reader.Close();
+                using (FileStream reader = new FileStream(
+                        cartridgeFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                    xmlDoc.Load(reader);
+                }
             }
             catch (Exception ex)
             {
                 string ss = ex.Message;
                 return;
             }
+
+            // Cleared only once the file has been read, so a file that can't be read leaves the
+            // list as it was, and the next save does not write an empty list over it.
+            this.oldCartridges.Clear();
 
             System.Xml.XmlElement root = xmlDoc.DocumentElement;
             System.Xml.XmlNode oldCartsNode;

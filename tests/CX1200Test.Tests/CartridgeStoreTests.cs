@@ -31,7 +31,8 @@ namespace CX1200Test.Tests
         public void SavedCartridgesStockAndPagesReadBack()
         {
             XMLCartridges carts = XMLCartridges.Instance;
-            carts.SetFile(TempFile("carts.xml"));
+            string file = TempFile("carts.xml");
+            carts.SetFile(file);
             carts.installedCartridges.Add(Cart(CartridgeType.MAGENTA, "M-1", 42.5));
             carts.stockRemaining = 777;
             carts.nPagesOnPrinter = 1234;
@@ -46,6 +47,11 @@ namespace CX1200Test.Tests
             Assert.Equal(42.5, cart.currentFill);
             Assert.Equal(777, carts.stockRemaining);
             Assert.Equal(1234, carts.nPagesOnPrinter);
+
+            // A file that cannot be read keeps the cartridges for the next save.
+            File.WriteAllText(file, "<Cartridges><InstalledCartridges>");
+            carts.Refresh();
+            Assert.Equal("M-1", Assert.IsType<XMLCartridge>(Assert.Single(carts.installedCartridges)).serial);
         }
 
         [Theory]

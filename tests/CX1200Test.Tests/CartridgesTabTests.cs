@@ -107,6 +107,18 @@ namespace CX1200Test.Tests
                 string[] printed = File.ReadAllLines(log).Where(l => l.EndsWith("(CX1200 Stickers)")).Skip(before).ToArray();
                 Assert.Single(printed);
                 Assert.Contains("Printed page 1 of job", printed[0]);
+
+                // A sticker that cannot be sent is reported, and the last job's copies stay.
+                Settings.Default.LastJobCopies = 3;
+                Settings.Default["CartridgeLabelFile"] = "NoSuchLabel.ps";
+                string shown = null;
+                Answering(program, box =>
+                {
+                    shown = box.Controls.OfType<Label>().First().Text;
+                    ((Button)box.Controls["buttonOK"]).PerformClick();
+                }, () => Part<ButtonX>(carts, "buttonXPrintStockSticker").PerformClick());
+                Assert.StartsWith("Error sending file", shown);
+                Assert.Equal(3, Settings.Default.LastJobCopies);
             }
         }
 
@@ -123,7 +135,7 @@ namespace CX1200Test.Tests
             }
             store.stockRemaining = 100;
             Settings.Default.CurrentUnits = 1;
-            CX1200StatusReader.Instance.PrinterName = "No Such Printer";
+            CX1200StatusReader.Instance.PrinterName = PrinterStandIn.Name;
             try
             {
                 CtrlCartridges carts = new CtrlCartridges();
@@ -136,6 +148,7 @@ namespace CX1200Test.Tests
             }
 
             string[] sticker = File.ReadAllLines(Sticker);
+            StartTests.WaitFor(() => Directory.GetFiles(Path.GetDirectoryName(printer.StateFile) + "/spool/" + PrinterStandIn.Name, "*.name").Length == 0, "the sticker printed");
             Assert.Contains("(30.48 m) show", sticker);
             Assert.Contains("(MAGENTA-1) show", sticker);
             int yellow = Array.IndexOf(sticker, "18 100 moveto (Yellow) show 80 100 moveto");

@@ -104,12 +104,20 @@ namespace CX1200Test.Tests
             OnOptions(program =>
             {
                 ComboBoxEx letters = Options<ComboBoxEx>(program, "comboBoxExCalValues");
+                ButtonX calibrate = Options<ButtonX>(program, "buttonXCalibrateStretch");
                 Assert.False(program.Ui(() => letters.Enabled));
+                // A calibration file that cannot be sent leaves the button ready for another try.
+                Settings.Default["StretchCalibrationFile"] = "NoSuchCalibration.ps";
+                try { Assert.StartsWith("Error sending file", Answering(program, () => calibrate.PerformClick()).Single()); }
+                finally { Settings.Default["StretchCalibrationFile"] = "StretchCalibration.ps"; }
+                Assert.True(program.Ui(() => calibrate.Enabled && !letters.Enabled));
                 Click(program, () => 0, "buttonXCalibrateStretch");
                 WaitFor(() => printer.Get("PageLength") == "1125" && printer.Get("HeaderSpeed") == "100", "the packets did not reach the printer");
                 Assert.Equal("7", printer.Get("PelAdder"));
                 WaitFor(() => File.ReadAllText(log).Contains("(CX1200 Calibration)"), "the calibration file was not printed");
                 Assert.True(program.Ui(() => letters.Enabled && Options<ButtonX>(program, "buttonXSetStretch").Enabled));
+                // Set before a letter is chosen does nothing.
+                Click(program, () => 0, "buttonXSetStretch");
 
                 Assert.Equal("2.00", SetLetter(program, "A"));
                 Settings.Default.Reload();
@@ -196,9 +204,12 @@ namespace CX1200Test.Tests
         public void WithoutPTPrintInstalledTheTargetPanelIsDisabled()
         {
             const string key = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\PTPrint";
-            Registry.LocalMachine.DeleteSubKeyTree(key);
             try
             {
+                // An entry without its folder counts as no install.
+                using (RegistryKey entry = Registry.LocalMachine.OpenSubKey(key, true)) entry.DeleteValue("InstallLocation");
+                OnOptions(program => Assert.False(program.Ui(() => Options<ExpandablePanel>(program, "expandablePanel4").Enabled)));
+                Registry.LocalMachine.DeleteSubKeyTree(key);
                 OnOptions(program => Assert.False(program.Ui(() => Options<ExpandablePanel>(program, "expandablePanel4").Enabled)));
             }
             finally
