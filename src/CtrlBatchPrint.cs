@@ -300,7 +300,7 @@ namespace CX1200Test
             PrinterSettings.PRINTER_INFO_2 entry = new PrinterSettings.PRINTER_INFO_2();
 
             // Variable data mode and AllowMultDocsInQueue=1 are put back to off and 0 in
-            // RunWorkerCompleted.
+            // RunWorkerCompleted, which also runs at the end here when no run started.
             Properties.Settings.Default.EnableVariableDataMode = true;
 
             string sTracerSettings = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200.ini";
@@ -337,22 +337,25 @@ namespace CX1200Test
                             // the worker is busy, so a second click must not reach it.
                             this.panelExGo.Enabled = false;
 
-                            backgroundWorkerPrintQueue.RunWorkerAsync();
+                            backgroundWorkerPrintQueue.RunWorkerAsync(new List<CDLFileInRun>(cdlsInRun));
                         }
                     }
                     else
                     {
                         this.panelExGo.Enabled = false;
-                        backgroundWorkerPrintQueue.RunWorkerAsync();
+                        backgroundWorkerPrintQueue.RunWorkerAsync(new List<CDLFileInRun>(cdlsInRun));
                     }
                 }
             }
+            if (backgroundWorkerPrintQueue.IsBusy == false) backgroundWorkerPrintQueue_RunWorkerCompleted(this, null);
         }
 
 
         private void backgroundWorkerPrintQueue_DoWork(object sender, DoWorkEventArgs e)
         {
             PrinterSettings ps = new PrinterSettings();
+            // The entries as Go found them: the list itself stays free to change while this runs.
+            List<CDLFileInRun> run = (List<CDLFileInRun>)e.Argument;
 
             trace.LogMsg("JOB: Send Queue Cmd");
           
@@ -377,7 +380,7 @@ namespace CX1200Test
 
             // Indexing [0] requires at least one entry; an empty list throws here on the worker
             // thread.
-            int pagesize = this.cdlsInRun[0].Length;
+            int pagesize = run[0].Length;
 
             PrinterSettings.PRINTER_INFO_2 entry = new PrinterSettings.PRINTER_INFO_2();
 
@@ -388,7 +391,7 @@ namespace CX1200Test
             // each page. The setting must be nonzero.
             if (Settings.Default.BatchPrintInterleaveMode == true)
             {
-                CDLFileInRun first = this.cdlsInRun[0];
+                CDLFileInRun first = run[0];
                 loopCount = first.Copies / Settings.Default.BatchPrintInterleaveModeCopies;
             }
 
@@ -396,9 +399,12 @@ namespace CX1200Test
             {
                 // This loop runs on the worker thread. Progress is sent back through
                 // ReportProgress so that grid updates happen on the UI thread.
-                foreach (CDLFileInRun cdlFile in cdlsInRun)
+                foreach (CDLFileInRun cdlFile in run)
                 {
                     string device = cx1200Status.PrinterName;
+                    // Each report gets its own progress, since the UI reads it after this loop
+                    // has gone on.
+                    p = new RunJobProgress();
                     p.sCDL = cdlFile.File;
                     p.state = CDLFileState.SENDING;
                     backgroundWorkerPrintQueue.ReportProgress(50, p);
@@ -425,6 +431,8 @@ namespace CX1200Test
                     }
 
                     trace.LogMsg("Completed Printing Page" + cdlFile.File);
+                    p = new RunJobProgress();
+                    p.sCDL = cdlFile.File;
                     p.state = CDLFileState.SENT;
                     backgroundWorkerPrintQueue.ReportProgress(50, p);
                     // There is a fixed 5 second pause after each page before the next one is sent.
@@ -444,7 +452,7 @@ namespace CX1200Test
         /// <summary>
         /// Makes a time-stamped folder under the saved location and writes a .ptip cut group into
         /// it. If no location is set, the user is asked for a folder, and only an existing folder
-        /// is stored.
+        /// is stored; without one, false is returned and nothing is made.
         /// </summary>
         private bool GenerateCutGroup()
         {
@@ -460,7 +468,8 @@ namespace CX1200Test
                         Properties.Settings.Default.Save();
                     }
                 }
-                
+                // Without a chosen folder there is nowhere to save the cut group.
+                if (string.IsNullOrEmpty(Properties.Settings.Default.BatchPrintCutJobSaveLocation)) return false;
             }
 
 
@@ -618,7 +627,8 @@ namespace CX1200Test
 
         private void dataGridViewX1_DragOver(object sender, DragEventArgs e)
         {
-            e.Effect = DragDropEffects.Copy;
+            // Only dropped files are taken.
+            e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
         }
 
         private void dataGridViewX1_DragDrop(object sender, DragEventArgs e)
@@ -695,8 +705,8 @@ namespace CX1200Test
                 this.labelXTitle.Text = this.myStringHandler.GetString("BatchInstructions");
 
                 // If PTPrint is not running, it is started and the UI thread polls once a second.
-                // The loop ends only once its window class is found. It then waits 5 seconds and
-                // minimises that window.
+                // Once its window class is found, it waits 5 seconds and minimises that window.
+                // After 30 tries, when PTPrint has exited or shows no window, it goes on without.
                 if (IsProcessRunning(Settings.Default.PTPrintProcess) == false)
                 {
                     string sArgs = "";
@@ -706,7 +716,7 @@ namespace CX1200Test
 
                     System.Diagnostics.Process.Start(sPath, sArgs);
 
-                    for (; ; )
+                    for (int nTries = 0; nTries < 30; nTries++)
                     {
                         if (IsProcessRunning(Settings.Default.PTPrintProcess) == true)
                         {
@@ -788,8 +798,8 @@ namespace CX1200Test
 
         /// <summary>
         /// Returns InstallLocation of the first uninstall entry whose DisplayName starts with
-        /// "PTPrint". If none matches, it returns "", and callers' paths then begin with a
-        /// backslash.
+        /// "PTPrint". If none matches, or it has no InstallLocation, it returns "", and callers'
+        /// paths then begin with a backslash.
         /// </summary>
         private string GetPTPrintInstallLocation()
         {
@@ -808,7 +818,8 @@ namespace CX1200Test
                 {
                     if (Uninstall_Values.GetValue("DisplayName").ToString().StartsWith("PTPrint"))
                     {
-                        sInstallLoc = Uninstall_Values.GetValue("InstallLocation").ToString();
+                        sInstallLoc = Uninstall_Values.GetValue("InstallLocation", "").ToString();
+                        Uninstall_Values.Close();
                         break;
                     }
                 }

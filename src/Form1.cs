@@ -1481,6 +1481,11 @@ namespace CX1200Test
                             strTemp += "<b>" + myStringHandler.GetString("Yellow") + "</b> " + pagesLeftYellow.ToString("N0") + " " + myStringHandler.GetString("PagesLeft") + "<br/>";
                             strTemp += "<b>" + myStringHandler.GetString("Black") + "</b> " + pagesLeftBlack.ToString("N0") + " " + myStringHandler.GetString("PagesLeft") + "<br/>";
                         }
+                        // The images they replace were loaded for the panels alone.
+                        if (panelExBlackFill.Style.BackgroundImage != null) panelExBlackFill.Style.BackgroundImage.Dispose();
+                        if (panelExMagentaFill.Style.BackgroundImage != null) panelExMagentaFill.Style.BackgroundImage.Dispose();
+                        if (panelExYellowFill.Style.BackgroundImage != null) panelExYellowFill.Style.BackgroundImage.Dispose();
+                        if (panelExCyanFill.Style.BackgroundImage != null) panelExCyanFill.Style.BackgroundImage.Dispose();
                         panelExBlackFill.Style.BackgroundImage = bmpBlack;
                         panelExMagentaFill.Style.BackgroundImage = bmpMagenta;
                         panelExYellowFill.Style.BackgroundImage = bmpYellow;
@@ -2618,7 +2623,7 @@ namespace CX1200Test
                                     fw.TopMost = true;
                                     fw.TopLevel = true;
                                     DialogResult dr = fw.ShowDialog();
-                                    // Yes prints everything and Cancel prints the reduced count.
+                                    // Yes prints everything and Ignore prints the reduced count.
                                     // Any other result aborts and clears the job count.
                                     if (dr == DialogResult.Yes)
                                     {
@@ -2626,7 +2631,7 @@ namespace CX1200Test
                                         trace.LogMsg("User decided to ignore warning");
                                         trace.LogMsg("<<< CX1200 CHECK OK");
                                     }
-                                    else if (dr == DialogResult.Cancel)
+                                    else if (dr == DialogResult.Ignore)
                                     {
                                         // The count follows the reply text with no separator. For
                                         // example, 37 pages gives "CX1200 CHECK OK COPIES37".
@@ -2837,6 +2842,7 @@ namespace CX1200Test
             pPrinterBuffer = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(37);
             System.Runtime.InteropServices.Marshal.Copy(buffer, 0, pPrinterBuffer, 37);
             PrintLabel.SendBytesToPrinter("FO", CX1200Test.Properties.Settings.Default.DefaultPrinter, pPrinterBuffer, 37);
+            System.Runtime.InteropServices.Marshal.FreeCoTaskMem(pPrinterBuffer);
             trace.LogMsg("FuserOverride Sent");
         }
         private void backgroundWorkerWatchPipe_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -2925,6 +2931,8 @@ namespace CX1200Test
                     queue.Add(fileName);
                 }
             }
+            coll.Dispose();
+            searcher.Dispose();
             return queue;
         }
         /// <summary>

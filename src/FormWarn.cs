@@ -7,8 +7,8 @@ using DevComponents.DotNetBar;
 namespace CX1200Test {
     /// <summary>
     /// The caller learns the choice from the button's DialogResult: Yes means print the original
-    /// amount, No means cancel the job, Cancel means print the reduced amount, and OK comes from
-    /// the single Ok button.
+    /// amount, No means cancel the job, Ignore means print the reduced amount, and OK comes from
+    /// the single Ok button. The window's close box gives No or Cancel, which cancel the job.
     /// </summary>
     public class FormWarn : DevComponents.DotNetBar.Office2007Form {
 
@@ -155,7 +155,7 @@ namespace CX1200Test {
             this.buttonXReduced.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.buttonXReduced.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.buttonXReduced.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-            this.buttonXReduced.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonXReduced.DialogResult = System.Windows.Forms.DialogResult.Ignore;
             this.buttonXReduced.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.buttonXReduced.Location = new System.Drawing.Point(541, 337);
             this.buttonXReduced.Name = "buttonXReduced";

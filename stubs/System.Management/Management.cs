@@ -53,16 +53,20 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         readonly List<ManagementObject> objects;
         internal ManagementObjectCollection(List<ManagementObject> objects) { this.objects = objects; }
         public IEnumerator GetEnumerator() { return objects.GetEnumerator(); }
+        // Nothing is held open by the stand-in's answers.
+        public void Dispose() { }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         readonly string query;
+
+        public void Dispose() { }
 
         public ManagementObjectSearcher(string queryString) { query = queryString; }
         public ManagementObjectSearcher(ManagementScope scope, ObjectQuery query) { this.query = query.QueryString; }

@@ -24,6 +24,7 @@ namespace CX1200Test.Tests
         RunningProgram program;
         CtrlBatchPrint batch;
         Dictionary<string, List<CDLFileState>> states = new Dictionary<string, List<CDLFileState>>();
+        bool cancelFolder;
 
         public BatchTests(PrinterStandIn printer)
         {
@@ -73,8 +74,8 @@ namespace CX1200Test.Tests
 
         static object Of(Type type, object dialog, string field) { return type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog); }
 
-        // Runs a handler, answering each dialog: the file dialog gets file, the folder dialog its OK,
-        // FormWarning and message boxes are closed; gives their titles and texts.
+        // Runs a handler, answering each dialog: the file dialog gets file, the folder dialog its OK (its
+        // close box with cancelFolder), FormWarning and message boxes are closed; gives their titles and texts.
         List<string> Answering(string file, Action action)
         {
             List<string> shown = new List<string>();
@@ -85,7 +86,7 @@ namespace CX1200Test.Tests
                 Button openButton = (Button)Of(typeof(FileDialog), open, "openSaveButton"), ok = (Button)Of(typeof(FolderBrowserDialog), folder, "okButton");
                 if (openButton.FindForm() == form) ((ComboBox)Of(typeof(FileDialog), open, "fileNameComboBox")).Text = file;
                 else shown.Add(ok.FindForm() == form ? "folder" : form is FormWarning ? ((FormWarning)form).Title : form.Controls.OfType<Label>().First().Text);
-                if (openButton.FindForm() == form) openButton.PerformClick(); else if (ok.FindForm() == form) ok.PerformClick(); else form.Close();
+                if (openButton.FindForm() == form) openButton.PerformClick(); else if (ok.FindForm() == form && !cancelFolder) ok.PerformClick(); else form.Close();
             }, action);
             return shown;
         }
@@ -124,6 +125,20 @@ namespace CX1200Test.Tests
                 Assert.Equal(new[] { "FileName", "AssociatedCutFileName", "Length", "Copies", "StateString" },
                     program.Ui(() => Part<DataGridView>(batch, "dataGridViewX1").Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName).ToArray()));
             }
+
+            // A PTPrint whose process never shows up under the awaited name: the tab stops waiting.
+            Settings.Default["PTPrintProcess"] = "NoSuchPTPrint";
+            try
+            {
+                System.Threading.Tasks.Task<RunningProgram> open = System.Threading.Tasks.Task.Run(() => Open(0));
+                Assert.True(open.Wait(120000), "the Batch tab still waits for PTPrint");
+                using (open.Result) Assert.Equal(S("BatchInstructions"), program.Ui(() => Part<LabelX>(batch, "labelXTitle").Text));
+            }
+            finally
+            {
+                Settings.Default["PTPrintProcess"] = "PTPrint";
+                foreach (Process p in Process.GetProcessesByName("PTPrint")) { p.Kill(); p.WaitForExit(); }
+            }
         }
 
         [Fact]
@@ -133,7 +148,12 @@ namespace CX1200Test.Tests
             {
                 Answering(F("job_b.cdl"), () => Click("buttonItemAddCDL_Click"));
                 DataObject drop = new DataObject(DataFormats.FileDrop, new[] { F("job_a.cdl"), F("nocut.cdl") });
-                Do("dataGridViewX1_DragDrop", null, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                DragEventArgs files = new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                DragEventArgs text = new DragEventArgs(new DataObject(DataFormats.Text, "job"), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                Do("dataGridViewX1_DragOver", null, files);
+                Do("dataGridViewX1_DragOver", null, text);
+                Assert.Equal(new[] { DragDropEffects.Copy, DragDropEffects.None }, new[] { files.Effect, text.Effect });
+                Do("dataGridViewX1_DragDrop", null, files);
                 Assert.Equal(new[] { "job_b.cdl", "job_a.cdl", "nocut.cdl" }, Names());
                 Assert.Equal(new[] { "b.plt:200", "a.plt:200", ":0" }, List().Select(c => c.AssociatedCutFileName + ":" + c.Length));
 
@@ -172,6 +192,9 @@ namespace CX1200Test.Tests
                 List<string> refused = Go();
                 File.Delete(queued);
                 Assert.Equal(new[] { S("BatchWarnMultJobs") }, refused);
+                // Nothing started, so the batch settings are off again.
+                Assert.Contains("AllowMultDocsInQueue=0", File.ReadAllLines(Ini));
+                Assert.False(Settings.Default.EnableVariableDataMode);
                 Assert.Equal(new[] { S("BatchErrorNoCutFilesTitle") }, Go());
                 program.Ui(() => List()[1].AssociatedCutFile = F("other.plt"));
                 Assert.Equal(new[] { S("BatchErrorCutFilesSameSizeTitle") }, Go());
@@ -189,8 +212,16 @@ namespace CX1200Test.Tests
                 program.Ui(() => List()[0].Copies = 2);
                 program.Ui(() => Part<FolderBrowserDialog>(batch, "folderBrowserDialog1").SelectedPath = dir);
                 int pages = Pages();
+                // Without a folder for the cut group nothing runs.
+                cancelFolder = true;
+                Assert.Equal(new[] { "folder" }, Answering(null, () => Click("panelExGo_Click")));
+                cancelFolder = false;
+                Assert.False(program.Ui(() => Part<BackgroundWorker>(batch, "backgroundWorkerPrintQueue").IsBusy));
+                Assert.False(Settings.Default.EnableVariableDataMode);
                 Assert.Equal(new[] { "folder" }, Go());
                 Assert.Equal(dir, Settings.Default.BatchPrintCutJobSaveLocation);
+                // An entry added during the run waits for the next one.
+                Do("AddCDL", F("nocut.cdl"));
                 Assert.Contains("AllowMultDocsInQueue=1", File.ReadAllLines(Ini));
                 Assert.True(Settings.Default.EnableVariableDataMode);
                 WaitForEnd();
