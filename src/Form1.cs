@@ -1481,7 +1481,8 @@ namespace CX1200Test
                             strTemp += "<b>" + myStringHandler.GetString("Yellow") + "</b> " + pagesLeftYellow.ToString("N0") + " " + myStringHandler.GetString("PagesLeft") + "<br/>";
                             strTemp += "<b>" + myStringHandler.GetString("Black") + "</b> " + pagesLeftBlack.ToString("N0") + " " + myStringHandler.GetString("PagesLeft") + "<br/>";
                         }
-                        // The images they replace were loaded for the panels alone.
+                        // The images being replaced were loaded for these panels alone, so they are
+                        // released here.
                         if (panelExBlackFill.Style.BackgroundImage != null) panelExBlackFill.Style.BackgroundImage.Dispose();
                         if (panelExMagentaFill.Style.BackgroundImage != null) panelExMagentaFill.Style.BackgroundImage.Dispose();
                         if (panelExYellowFill.Style.BackgroundImage != null) panelExYellowFill.Style.BackgroundImage.Dispose();

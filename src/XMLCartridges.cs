@@ -226,11 +226,10 @@ namespace CX1200Test
                         xmlDoc.Load(oFileStream);
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     // A file that cannot be read leaves the cartridges as they were, so that the
                     // next save does not write an empty list over them.
-                    trace.LogError("Exception reading carts file " + ex.Message);
                     return;
                 }
 

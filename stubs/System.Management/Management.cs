@@ -66,10 +66,9 @@ namespace System.Management
     {
         readonly string query;
 
-        public void Dispose() { }
-
         public ManagementObjectSearcher(string queryString) { query = queryString; }
         public ManagementObjectSearcher(ManagementScope scope, ObjectQuery query) { this.query = query.QueryString; }
+        public void Dispose() { }
 
         static string HostDir
         {
