@@ -360,7 +360,7 @@ namespace CX1200Test
             trace.LogMsg("JOB: Send Queue Cmd");
           
             TextWriter tw = null;
-            RunJobProgress p = new RunJobProgress();
+            RunJobProgress p;
 
             if (!String.IsNullOrEmpty(Settings.Default.BatchPrintLogPath))
             {
