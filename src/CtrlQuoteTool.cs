@@ -271,14 +271,18 @@ namespace CX1200Test
             // The stream must stay open while printDoc_PrintPage builds the image from it. It is
             // closed only after StartPrint returns.
             FileStream tempStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
-
-            // Call main printer now
-            StartPrint(tempStream, "Image");
-
-            tempStream.Close();
-            if (File.Exists(filename))
+            try
             {
-                File.Delete(filename);
+                // Call main printer now
+                StartPrint(tempStream, "Image");
+            }
+            finally
+            {
+                tempStream.Close();
+                if (File.Exists(filename))
+                {
+                    File.Delete(filename);
+                }
             }
 
             Properties.Settings.Default.LastJobCopies = 10;
@@ -512,6 +516,10 @@ namespace CX1200Test
             {
                 MyImage.Save(savefile.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
+            savefile.Dispose();
+            g2.Dispose();
+            g1.Dispose();
+            MyImage.Dispose();
 
  
 
