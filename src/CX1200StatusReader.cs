@@ -35,7 +35,7 @@ namespace CX1200Test
         public uint dwTotalPagesPrinted;
 
         // Menu settings of the last GetCX1200SettingsFromWeb.
-        public string DefaultSource, MPFeederSize, MPFeederType, CartrdigeAlarm, CustomType5;
+        public string DefaultSource, MPFeederSize, MPFeederType, CartridgeAlarm, CustomType5;
 
         private TracerST trace;
 
@@ -120,7 +120,7 @@ namespace CX1200Test
                 DefaultSource = menus["Default Source"];
                 MPFeederSize = menus["MP Feeder Size"];
                 MPFeederType = menus["MP Feeder Type"];
-                CartrdigeAlarm = menus["Cartridge Alarm"];
+                CartridgeAlarm = menus["Cartridge Alarm"];
                 CustomType5 = menus["Custom Type 5"];
             }
             catch (Exception e)

@@ -235,7 +235,7 @@ namespace CX1200Test
         public bool StartOfJobChecks(ref bool fCutsEnabled)
         {
             bool fAssociated = true;
-            bool TheCommonValue = false;
+            bool fCommonCutFile = false;
             int commonlength = 0;
 
             foreach (CDLFileInRun cdlrun in cdlsInRun)
@@ -245,18 +245,18 @@ namespace CX1200Test
                 {
                     if (string.IsNullOrEmpty(cdlrun.AssociatedCutFile))
                     {
-                        TheCommonValue = false;
+                        fCommonCutFile = false;
                     }
                     else
                     {
-                        TheCommonValue = true;
+                        fCommonCutFile = true;
                     }
                     commonlength = cdlrun.Length;
                     fAssociated = false;
                 }
                 else
                 {
-                    if ( (string.IsNullOrEmpty(cdlrun.AssociatedCutFile) && (TheCommonValue != false)) || (!string.IsNullOrEmpty(cdlrun.AssociatedCutFile) && (TheCommonValue == false)) )
+                    if ( (string.IsNullOrEmpty(cdlrun.AssociatedCutFile) && (fCommonCutFile != false)) || (!string.IsNullOrEmpty(cdlrun.AssociatedCutFile) && (fCommonCutFile == false)) )
                     {
                         FormWarning fw  = new FormWarning();
                         fw.Message = this.myStringHandler.GetString("BatchErrorNoCutFiles");
@@ -280,7 +280,7 @@ namespace CX1200Test
                 }
             }
 
-            fCutsEnabled = TheCommonValue;
+            fCutsEnabled = fCommonCutFile;
 
             return true;
         }
@@ -303,8 +303,8 @@ namespace CX1200Test
             // RunWorkerCompleted, which also runs at the end here when no run started.
             Properties.Settings.Default.EnableVariableDataMode = true;
 
-            string sTracerSettings = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200.ini";
-            WritePrivateProfileString("CX1200_SETTINGS", "AllowMultDocsInQueue", "1", sTracerSettings);
+            string sCX1200IniFile = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200.ini";
+            WritePrivateProfileString("CX1200_SETTINGS", "AllowMultDocsInQueue", "1", sCX1200IniFile);
 
             Properties.Settings.Default.Save();
 
@@ -568,8 +568,8 @@ namespace CX1200Test
             this.panelExGo.Enabled = true;
             Properties.Settings.Default.EnableVariableDataMode = false;
 
-            string sTracerSettings = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200.ini";
-            WritePrivateProfileString("CX1200_SETTINGS", "AllowMultDocsInQueue", "0", sTracerSettings);
+            string sCX1200IniFile = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200.ini";
+            WritePrivateProfileString("CX1200_SETTINGS", "AllowMultDocsInQueue", "0", sCX1200IniFile);
 
             Properties.Settings.Default.Save();
 
@@ -749,7 +749,7 @@ namespace CX1200Test
 
                 // get model, for cut files
 
-                string sTracerSettings = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200.ini";
+                string sCX1200IniFile = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200.ini";
                 DataGridViewLabelXColumn state = new DataGridViewLabelXColumn();
                 state.DataPropertyName = "StateString";
                 state.HeaderText = myStringHandler.GetString("BatchState");
@@ -762,7 +762,7 @@ namespace CX1200Test
                
                 // Model 1 in CX1200.ini adds the cut file and length columns. A missing key reads
                 // as 0, which hides them.
-                if (1 == GetPrivateProfileInt("CX1200_SETTINGS", "Model", 0, sTracerSettings))
+                if (1 == GetPrivateProfileInt("CX1200_SETTINGS", "Model", 0, sCX1200IniFile))
                 {
                     DataGridViewLabelXColumn cutFile = new DataGridViewLabelXColumn();
                     cutFile.DataPropertyName = "AssociatedCutFileName";

@@ -603,13 +603,13 @@ namespace CX1200Test
                 sw.Write(outLine);
                 sw.Close();
 
-                PrintLabel printDialog = new PrintLabel()
+                PrintLabel myLabel = new PrintLabel()
                 {
                     sFile = tempFilePath,
                     sPrinter = cx1200Status.PrinterName
                 };
                 // The finished file is sent raw to the printer named by the status reader.
-                printDialog.PrintRawFile("CX1200 Stickers");
+                myLabel.PrintRawFile("CX1200 Stickers");
             }
             catch (Exception ex)
             {

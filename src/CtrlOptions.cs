@@ -137,13 +137,13 @@ namespace CX1200Test
             System.Text.StringBuilder sb = new System.Text.StringBuilder(256);
             // Only 256 characters are read, so a longer value would be cut short before parsing.
             uint result = GetPrivateProfileString("Array", "Center Offset", "0.0", sb, 256, PTPrintIniFile);
-            string HozOffsetString = sb.ToString();
+            string horzOffsetString = sb.ToString();
             double HorzOffset = 0.0;
             try
             {
                 // Center Offset is kept in PTPrint.ini as inches with a '.' decimal, so it is
                 // parsed as en-US. A missing or unparsable value leaves 0.0.
-                HorzOffset = Convert.ToDouble(HozOffsetString, m_EnglishCulture);
+                HorzOffset = Convert.ToDouble(horzOffsetString, m_EnglishCulture);
             }
             catch (Exception)
             {
@@ -605,15 +605,15 @@ namespace CX1200Test
             // printed.
             cx1200Status.SendPrintHeader(3, 100);
             cx1200Status.SetPageLength(7, 1125);
-            PrintLabel CalibrationForm = new PrintLabel();
+            PrintLabel myLabel = new PrintLabel();
             string stretchCalibrationFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\" + Properties.Settings.Default.StretchCalibrationFile;
 
-            CalibrationForm.sFile = stretchCalibrationFile;
-            CalibrationForm.sPrinter = cx1200Status.PrinterName;
+            myLabel.sFile = stretchCalibrationFile;
+            myLabel.sPrinter = cx1200Status.PrinterName;
             try
             {
                 trace.LogMsg("Sending Stretch Calibration " + stretchCalibrationFile);
-                CalibrationForm.PrintRawFile("CX1200 Calibration");
+                myLabel.PrintRawFile("CX1200 Calibration");
 
                 // The letter list and Set are only enabled once the calibration file has been sent
                 // without an exception. Load starts them disabled.

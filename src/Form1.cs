@@ -81,7 +81,7 @@ namespace CX1200Test
         private DevComponents.DotNetBar.ButtonX buttonX1;
         private DevComponents.DotNetBar.TabControlPanel tabControlPanelBatch;
         private DevComponents.DotNetBar.TabItem tabItemBatch;
-        private System.Windows.Forms.Timer timerIldeWatchdog;
+        private System.Windows.Forms.Timer timerIdleWatchdog;
 
 
 
@@ -180,7 +180,7 @@ namespace CX1200Test
             this.tabControlPanelCarts = new DevComponents.DotNetBar.TabControlPanel();
             this.tabItemCarts = new DevComponents.DotNetBar.TabItem(this.components);
             this.styleManager1 = new DevComponents.DotNetBar.StyleManager(this.components);
-            this.timerIldeWatchdog = new System.Windows.Forms.Timer(this.components);
+            this.timerIdleWatchdog = new System.Windows.Forms.Timer(this.components);
             this.panelEx1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.tabControl1)).BeginInit();
             this.tabControl1.SuspendLayout();
@@ -726,10 +726,10 @@ namespace CX1200Test
             // 
             this.styleManager1.ManagerStyle = DevComponents.DotNetBar.eStyle.Office2007Silver;
             // 
-            // timerIldeWatchdog
+            // timerIdleWatchdog
             // 
-            this.timerIldeWatchdog.Interval = 10000;
-            this.timerIldeWatchdog.Tick += new System.EventHandler(this.timerIldeWatchdog_Tick);
+            this.timerIdleWatchdog.Interval = 10000;
+            this.timerIdleWatchdog.Tick += new System.EventHandler(this.timerIdleWatchdog_Tick);
             // 
             // Form1
             // 
@@ -841,10 +841,10 @@ namespace CX1200Test
                             .Replace("#CURRENTSOURCE#", cx1200Status.MPFeederType)
                             .Replace("#CORRECTSOURCE#", Properties.Settings.Default.CheckMPFeederType);
                     }
-                    if (cx1200Status.CartrdigeAlarm != Properties.Settings.Default.CheckCartridgeAlarm)
+                    if (cx1200Status.CartridgeAlarm != Properties.Settings.Default.CheckCartridgeAlarm)
                     {
                         sNewDefaultSources += myStringHandler.GetString("NEW_DefaultSource").Replace("#TYPE#", "Cartridge Alarm")
-                            .Replace("#CURRENTSOURCE#", cx1200Status.CartrdigeAlarm)
+                            .Replace("#CURRENTSOURCE#", cx1200Status.CartridgeAlarm)
                             .Replace("#CORRECTSOURCE#", Properties.Settings.Default.CheckCartridgeAlarm);
                     }
                     bool bFoundMatch = false;
@@ -917,7 +917,7 @@ namespace CX1200Test
 
             // Start the Watchdog timer.  Every 10 seconds
             trace.LogMsg("Starting Watchdog timer");
-            timerIldeWatchdog.Start();
+            timerIdleWatchdog.Start();
 
             // Get title to indcate if this is CX1000 or CX1200
             ManagementScope scope;
@@ -1025,21 +1025,21 @@ namespace CX1200Test
                 return;
             }
 
-            bool bTempSuccsess = false;
+            bool bTempSuccess = false;
             if (IsPrinterSetToFile(printer) == false)
             {
                 if (bPrinterFound)
                 {
                     try
                     {
-                        bTempSuccsess = cx1200Status.GetCX1200DataFromWeb();
+                        bTempSuccess = cx1200Status.GetCX1200DataFromWeb();
                     }
                     catch (Exception ex)
                     {
                         trace.LogMsg("Exception calling GetCX1200DataFromWeb.  " + ex.Message);
-                        bTempSuccsess = false;
+                        bTempSuccess = false;
                     }
-                    if (bTempSuccsess == true)
+                    if (bTempSuccess == true)
                     {
                         // Get Intinal Page Print
                         if (dwInitialPage == 0) dwInitialPage = cx1200Status.dwTotalPagesPrinted;
@@ -1681,7 +1681,7 @@ namespace CX1200Test
             double dFill = 0;
             string serial = "";
             string install = "";
-            uint coverge = 0;
+            uint coverage = 0;
             uint cap = 0;
             uint prints = 0;
             if (cart.type == CartridgeType.CYAN)
@@ -1689,7 +1689,7 @@ namespace CX1200Test
                 dFill = (double)cx1200Status.dwFillCyan;
                 serial = cx1200Status.tszSerialCyan;
                 install = cx1200Status.tszInstallDateCyan;
-                coverge = cx1200Status.dwLastPageCoverageCyan;
+                coverage = cx1200Status.dwLastPageCoverageCyan;
                 cap = cx1200Status.dwCartCapacityIn5PerPagesCyan;
                 prints = cx1200Status.dwPagesPrintedCyan;
             }
@@ -1698,7 +1698,7 @@ namespace CX1200Test
                 dFill = (double)cx1200Status.dwFillMagenta;
                 serial = cx1200Status.tszSerialMagenta;
                 install = cx1200Status.tszInstallDateMagenta;
-                coverge = cx1200Status.dwLastPageCoverageMagenta;
+                coverage = cx1200Status.dwLastPageCoverageMagenta;
                 cap = cx1200Status.dwCartCapacityIn5PerPagesMagenta;
                 prints = cx1200Status.dwPagesPrintedMagenta;
             }
@@ -1707,7 +1707,7 @@ namespace CX1200Test
                 dFill = (double)cx1200Status.dwFillYellow;
                 serial = cx1200Status.tszSerialYellow;
                 install = cx1200Status.tszInstallDateYellow;
-                coverge = cx1200Status.dwLastPageCoverageYellow;
+                coverage = cx1200Status.dwLastPageCoverageYellow;
                 cap = cx1200Status.dwCartCapacityIn5PerPagesYellow;
                 prints = cx1200Status.dwPagesPrintedYellow;
             }
@@ -1716,7 +1716,7 @@ namespace CX1200Test
                 dFill = (double)cx1200Status.dwFillBlack;
                 serial = cx1200Status.tszSerialBlack;
                 install = cx1200Status.tszInstallDateBlack;
-                coverge = cx1200Status.dwLastPageCoverageBlack;
+                coverage = cx1200Status.dwLastPageCoverageBlack;
                 cap = cx1200Status.dwCartCapacityIn5PerPagesBlack;
                 prints = cx1200Status.dwPagesPrintedBlack;
             }
@@ -1742,10 +1742,10 @@ namespace CX1200Test
                 trace.LogMsg(cart.type.ToString() + " Capacity Updated from " + cart.fivePercentCap.ToString() + " to " + cap.ToString());
                 cart.fivePercentCap = cap;
             }
-            if (cart.lastPrintCoverage != coverge)
+            if (cart.lastPrintCoverage != coverage)
             {
-                trace.LogMsg(cart.type.ToString() + " Last Print Coverage Updated from " + cart.lastPrintCoverage.ToString() + " to " + coverge.ToString());
-                cart.lastPrintCoverage = coverge;
+                trace.LogMsg(cart.type.ToString() + " Last Print Coverage Updated from " + cart.lastPrintCoverage.ToString() + " to " + coverage.ToString());
+                cart.lastPrintCoverage = coverage;
             }
             // The print count only grows. A lower count from the printer is logged and ignored so
             // history is not lost.
@@ -1784,18 +1784,18 @@ namespace CX1200Test
         private bool UpdateDataFromXML()
         {
             // Get the updated status of the Printer
-            bool bTempSuccsess = false;
+            bool bTempSuccess = false;
             try
             {
-                bTempSuccsess = cx1200Status.GetCX1200DataFromWeb();
+                bTempSuccess = cx1200Status.GetCX1200DataFromWeb();
             }
             catch (Exception e)
             {
                 trace.LogError("Exception getting status on " + cx1200Status.HostName + "  " + e.Message);
-                bTempSuccsess = false;
+                bTempSuccess = false;
             }
 
-            if (bTempSuccsess == false) return bTempSuccsess;
+            if (bTempSuccess == false) return bTempSuccess;
 
             // Update the carts with the correct values
             if (myCarts != null) myCarts.Refresh();
@@ -2056,7 +2056,7 @@ namespace CX1200Test
             }
             // Update the values in the XML file
             myCarts.CreateXMLAndSave();
-            return bTempSuccsess;
+            return bTempSuccess;
         }
         /// <summary>
         /// Polls the printer every 10 seconds and flips the online flag on success or failure.
@@ -3075,7 +3075,7 @@ namespace CX1200Test
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void timerIldeWatchdog_Tick(object sender, EventArgs e)
+        private void timerIdleWatchdog_Tick(object sender, EventArgs e)
         {
             // 0 disables the idle shutdown and its log lines.
             if (Properties.Settings.Default.AutoShutdownAfterMin == 0) return;

@@ -169,7 +169,7 @@ namespace CX1200Test
             this.buttonXOk.Size = new System.Drawing.Size(75, 23);
             this.buttonXOk.TabIndex = 10;
             this.buttonXOk.Text = "Ok";
-            this.buttonXOk.Click += new System.EventHandler(this.buttonX2_Click);
+            this.buttonXOk.Click += new System.EventHandler(this.buttonXOk_Click);
             // FormManualEditToner
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -224,7 +224,7 @@ namespace CX1200Test
         /// Copies the inputs back only on Ok; Cancel closes through DialogResult and leaves the
         /// public values as they were passed in.
         /// </summary>
-        private void buttonX2_Click(object sender, EventArgs e)
+        private void buttonXOk_Click(object sender, EventArgs e)
         {
             this.cyanValue = this.integerInputCyan.Value;
             this.magentaValue = this.integerInputMagenta.Value;

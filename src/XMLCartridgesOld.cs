@@ -116,12 +116,12 @@ namespace CX1200Test
                             if (statusnode == null)
                             {
                                 // Create it.
-                                XmlNode statusNodel2;
+                                XmlNode newStatusNode;
                                 // An entry may lack this element, so it is created with the hidden
                                 // value.
-                                statusNodel2 = tmpDoc.CreateElement("showInOldCarts");
-                                statusNodel2.AppendChild(tmpDoc.CreateTextNode("False"));
-                                cartsNode.ChildNodes[c].AppendChild(statusNodel2);
+                                newStatusNode = tmpDoc.CreateElement("showInOldCarts");
+                                newStatusNode.AppendChild(tmpDoc.CreateTextNode("False"));
+                                cartsNode.ChildNodes[c].AppendChild(newStatusNode);
                             }
                             else
                                 statusnode.InnerText = "False";
@@ -232,8 +232,7 @@ namespace CX1200Test
         public void AddCartridgeToOldList(XMLCartridge cartIn)
         {
             bool added = false;
-            ArrayList XmlList = this.oldCartridges;
-            foreach (XMLCartridge cart in XmlList)
+            foreach (XMLCartridge cart in this.oldCartridges)
             {
                 if (cart.serial == cartIn.serial)
                 {
@@ -241,8 +240,8 @@ namespace CX1200Test
 
                     // Removing and re-adding moves the cartridge to the end, so the list runs from
                     // least to most recently added. Example: [A, B, C] plus B gives [A, C, B].
-                    XmlList.Remove(cart);
-                    XmlList.Add(cartIn);
+                    this.oldCartridges.Remove(cart);
+                    this.oldCartridges.Add(cartIn);
 
                     // Leaving at once is required because the list was just modified, and
                     // continuing the foreach would throw InvalidOperationException.
@@ -251,7 +250,7 @@ namespace CX1200Test
             }
             if (!added == true)
             {
-                XmlList.Add(cartIn);
+                this.oldCartridges.Add(cartIn);
             }
         }
 
@@ -288,8 +287,7 @@ namespace CX1200Test
             {
                 for (int c = 0; c < oldCartsNode.ChildNodes.Count; c++)
                 {
-                    XMLCartridge xiI = new XMLCartridge(xmlDoc, oldCartsNode.ChildNodes[c]);
-                    this.oldCartridges.Add(xiI);
+                    this.oldCartridges.Add(new XMLCartridge(xmlDoc, oldCartsNode.ChildNodes[c]));
                 }
             }
         }

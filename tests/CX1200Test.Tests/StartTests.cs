@@ -318,7 +318,7 @@ namespace CX1200Test.Tests
                 {
                     Settings.Default["AutoShutdownAfterMin"] = 0u;
                     program.Ui(() => { idle.SetValue(program.Form, 1000); return 0; });
-                    program.Call("timerIldeWatchdog_Tick", null, EventArgs.Empty);
+                    program.Call("timerIdleWatchdog_Tick", null, EventArgs.Empty);
                     Assert.False(program.Form.IsDisposed);
                     // Five quiet ticks of ten seconds counted: the timer's next tick makes the minute.
                     Settings.Default["AutoShutdownAfterMin"] = 1u;

@@ -42,7 +42,7 @@ namespace CX1200Test.Tests
             Assert.Equal(printer.Get("DefaultSource"), reader.DefaultSource);
             Assert.Equal(printer.Get("MPFeederSize"), reader.MPFeederSize);
             Assert.Equal(printer.Get("MPFeederType"), reader.MPFeederType);
-            Assert.Equal(printer.Get("CartridgeAlarm"), reader.CartrdigeAlarm);
+            Assert.Equal(printer.Get("CartridgeAlarm"), reader.CartridgeAlarm);
             Assert.Equal(printer.Get("CustomType5"), reader.CustomType5);
         }
 
