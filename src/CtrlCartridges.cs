@@ -377,7 +377,7 @@ namespace CX1200Test
                     // The order must match the headers: type, serial, prints, fill, install date.
                     // A type value with no CartridgeType member shows as its number. N3 shows the
                     // fill as, for example, 87.600.
-                    string[] rows = {((CartridgeType)(xmlCart.type)).ToString(), 
+                    string[] rows = {xmlCart.type.ToString(), 
                                     xmlCart.serial, 
                                     xmlCart.prints.ToString(), 
                                     xmlCart.currentFill.ToString("N3"), 
@@ -412,7 +412,7 @@ namespace CX1200Test
                 {
 
                     // Removal date comes before install date here, to match the old-list headers.
-                    string[] rows = {((CartridgeType)(oldCart.type)).ToString(), 
+                    string[] rows = {oldCart.type.ToString(), 
                                     oldCart.serial, 
                                     oldCart.prints.ToString(), 
                                     oldCart.currentFill.ToString("N3"), 
@@ -488,7 +488,7 @@ namespace CX1200Test
                     // written in its place.
                     if (sLine.StartsWith("(StockLength)"))
                     {
-                        if (Properties.Settings.Default.CurrentUnits == 0) // in Feet
+                        if (Properties.Settings.Default.CurrentUnits == (int)DeviceUnits.Imperial) // in Feet
                         {
                             outLine = outLine + "(" + carts.stockRemaining + " ft) show\r\n";
                         }

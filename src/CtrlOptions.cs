@@ -127,10 +127,10 @@ namespace CX1200Test
             string CX1200IniFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200.ini";
 
             //Get the target offset setting
-            int targetOffsetTenths = (int)GetPrivateProfileInt("CX1200_SETTINGS", "TargetOffset", 0, CX1200IniFile);
+            int targetOffsetTenths = GetPrivateProfileInt("CX1200_SETTINGS", "TargetOffset", 0, CX1200IniFile);
             // TargetOffset is kept in CX1200.ini as tenths of a millimetre. A stored 125 is 12.5
             // mm, and in English units it shows as 12.5 / 25.4, about 0.49 in.
-            double targetOffset = (double)targetOffsetTenths / 10.0;
+            double targetOffset = targetOffsetTenths / 10.0;
             doubleInputTargetOffset.Value = targetOffset;
 
             //Get the horz offset setting
@@ -157,7 +157,7 @@ namespace CX1200Test
                 doubleInputTargetOffset.Value = targetOffset / 25.4;
                 labelHorzOffsetUnits.Text = "in";
                 labelXVertOffsetUnits.Text = "in";
-                doubleInputTargetOffset.Increment = (double)0.01;
+                doubleInputTargetOffset.Increment = 0.01;
             }
             else
             {
@@ -165,7 +165,7 @@ namespace CX1200Test
                 doubleInputTargetOffset.Value = targetOffset; 
                 labelHorzOffsetUnits.Text = "mm";
                 labelXVertOffsetUnits.Text = "mm";
-                doubleInputTargetOffset.Increment = (double)0.1;
+                doubleInputTargetOffset.Increment = 0.1;
             }
         }
 
@@ -191,7 +191,7 @@ namespace CX1200Test
                 Languages newLanguage = (Languages)(comboBoxExLanguages.SelectedIndex + 1);
                 Properties.Settings.Default.CurrentLanguage = (int)newLanguage;
                 Properties.Settings.Default.Save();
-                LanguageChanged(this, (EventArgs)e);
+                LanguageChanged(this, e);
 
                 UpdateStrings();
             }
@@ -274,9 +274,9 @@ namespace CX1200Test
                 } 
             }
 
-            doubleInputManualPageLength.Value = (double)CX1200Test.Properties.Settings.Default.AdvDefaultPageLength;
-            doubleInputManualPageLength.MinValue = (double)CX1200Test.Properties.Settings.Default.MinPageSize;
-            doubleInputManualPageLength.MaxValue = (double)CX1200Test.Properties.Settings.Default.MaxPageSize;
+            doubleInputManualPageLength.Value = CX1200Test.Properties.Settings.Default.AdvDefaultPageLength;
+            doubleInputManualPageLength.MinValue = CX1200Test.Properties.Settings.Default.MinPageSize;
+            doubleInputManualPageLength.MaxValue = CX1200Test.Properties.Settings.Default.MaxPageSize;
 
             string PTPrintIniFile = GetPTPrintInstallLocation() + "\\" + "PTPrint.ini";
             //****************Begin target mode code*********************************
@@ -392,7 +392,7 @@ namespace CX1200Test
             cx1200Status.SendPrintHeader(blankHeader, headerSpeed);
 
             // Settings are only saved when the entered length differs from the stored default.
-            if (doubleInputManualPageLength.Value != (double)CX1200Test.Properties.Settings.Default.AdvDefaultPageLength)
+            if (doubleInputManualPageLength.Value != CX1200Test.Properties.Settings.Default.AdvDefaultPageLength)
             {
                 CX1200Test.Properties.Settings.Default.AdvDefaultPageLength = doubleInputManualPageLength.Value;
                 CX1200Test.Properties.Settings.Default.Save();
@@ -433,7 +433,7 @@ namespace CX1200Test
             // exception, so success is judged by reading the key back and comparing it.
             uint currentHeader = (uint)GetPrivateProfileInt("CX1200_SETTINGS", "BlankHeader", 7, CX1200IniFile);  //Read back the value for verification
 
-            if ((showErrorMessage == true) && ((uint)currentHeader != blankHeader))//NEW -check return
+            if ((showErrorMessage == true) && (currentHeader != blankHeader))//NEW -check return
             {
                 integerInputHeader.Value = (int)currentHeader;
                 MessageBoxEx.Show(myStringHandler.GetString("NEW_ErrorSettingValue"));
@@ -454,7 +454,7 @@ namespace CX1200Test
             WritePrivateProfileString("CX1200_SETTINGS", "FooterLength", currentFooter.ToString(), CX1200IniFile);
             uint currentFooterValue = (uint)GetPrivateProfileInt("CX1200_SETTINGS", "FooterLength", 4, CX1200IniFile);  //Read back the value for verification
 
-            if ((uint)currentFooterValue != currentFooter)//NEW -check return
+            if (currentFooterValue != currentFooter)//NEW -check return
             {
                 integerInputFooter.Value = (int)currentFooterValue;
                 MessageBoxEx.Show(myStringHandler.GetString("NEW_ErrorSettingValue"));
@@ -491,7 +491,7 @@ namespace CX1200Test
             // compares against 4.
             uint currentProofHeader = (uint)GetPrivateProfileInt("CX1200_SETTINGS", "BlankProof", 4, CX1200IniFile);  //Read back the value for verification
 
-            if ((showErrorMessage == true) && ((uint)currentProofHeader != blankHeader))//NEW -check return
+            if ((showErrorMessage == true) && (currentProofHeader != blankHeader))//NEW -check return
             {
                 integerInputProofHeader.Value = (int)currentProofHeader;
                 MessageBoxEx.Show(myStringHandler.GetString("NEW_ErrorSettingValue"));
@@ -511,7 +511,7 @@ namespace CX1200Test
             WritePrivateProfileString("CX1200_SETTINGS", "FooterLengthProof", currentProofFooter.ToString(), CX1200IniFile);
             uint currentProofFooterValue = (uint)GetPrivateProfileInt("CX1200_SETTINGS", "FooterLengthProof", 4, CX1200IniFile);  //Read back the value for verification
 
-            if ((uint)currentProofFooterValue != currentProofFooter)//NEW -check return
+            if (currentProofFooterValue != currentProofFooter)//NEW -check return
             {
                 integerInputProofFooter.Value = (int)currentProofFooterValue;
                 MessageBoxEx.Show(myStringHandler.GetString("NEW_ErrorSettingValue"));
@@ -559,15 +559,15 @@ namespace CX1200Test
 
         private void buttonXSetStretch_Click(object sender, EventArgs e)
         {
-            double currentStretch = (double)0.0;
-            double correctionAmount = (double)10.0;
+            double currentStretch = 0.0;
+            double correctionAmount = 10.0;
             // Set does nothing until a letter has been chosen.
             if (comboBoxExCalValues.SelectedItem == null) return;
             string currentItem = comboBoxExCalValues.SelectedItem.ToString();
             // The letter picks the correction in steps of 0.01 around 'U', which gives exactly
             // 10.0. For example 'A' is 20 letters before 'U', so it gives 10.0 - 0.20 = 9.80, and
             // 'Z' gives 10.05.
-            correctionAmount = (((Convert.ToInt32(currentItem[0])) - (Convert.ToInt32('U')))*((double).01)) + (double)10.0;
+            correctionAmount = (((Convert.ToInt32(currentItem[0])) - (Convert.ToInt32('U')))*.01) + 10.0;
 
             string PTPrintInstallLocation = GetPTPrintInstallLocation();
             string PTPrintIniFile = PTPrintInstallLocation + "\\" + "PTPrint.ini";
@@ -578,10 +578,10 @@ namespace CX1200Test
             {
                 // The stretch is a percentage: (10 - correction) / 10 * 100. 'A' (9.80) gives
                 // +2.0, 'U' gives 0, and 'Z' (10.05) gives -0.5.
-                currentStretch = (((double)10.0-correctionAmount)/((double)10.0))*(double)100.0;
+                currentStretch = ((10.0-correctionAmount)/10.0)*100.0;
                 // The multiplier is the same stretch as a factor, so +2.0 % becomes 1.02 and -0.5
                 // % becomes 0.995.
-                Properties.Settings.Default.StretchFactorMultiplier = ((double)1.0 + currentStretch/(double)100.0);
+                Properties.Settings.Default.StretchFactorMultiplier = (1.0 + currentStretch/100.0);
                 Properties.Settings.Default.Save();
                 // The value is written with two decimals in en-US format, so the file always gets
                 // a '.' decimal point, such as "2.00", whatever the machine's culture is.
@@ -727,7 +727,7 @@ namespace CX1200Test
                 // This converts back to tenths of a millimetre for the INI. For example 0.5 in
                 // becomes 12.7 mm and then 127. The int cast truncates, so 12.79 mm is stored as
                 // 127.
-                offset = (int)(offsetInches * (double)10.0);
+                offset = (int)(offsetInches * 10.0);
             }
             else
             {

@@ -251,9 +251,7 @@ namespace CX1200Test
             IntPtr dc1 = g1.GetHdc();
             IntPtr dc2 = g2.GetHdc();
 
-            // This is the same raster operation as CopyPixelOperation.SourceCopy in
-            // buttonXSaveReport_Click.
-            BitBlt(dc2, 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height, dc1, 0, 0, 13369376);
+            BitBlt(dc2, 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height, dc1, 0, 0, (Int32)CopyPixelOperation.SourceCopy);
 
             // Both device contexts are released before the bitmap is saved, because GDI+ cannot
             // use a Graphics while its HDC is held.

@@ -1321,7 +1321,7 @@ namespace CX1200Test
 
                         // Get Stock Remaining
                         int nStockLeft = 0;
-                        if (Properties.Settings.Default.CurrentUnits == 0)
+                        if (Properties.Settings.Default.CurrentUnits == (int)DeviceUnits.Imperial)
                         {
                             // Negative stock is shown as 0. The stored value is not changed.
                             if (myCarts.stockRemaining >= 0)
@@ -1374,7 +1374,7 @@ namespace CX1200Test
                                 // (last coverage ÷ 5). For example, fill 40, capacity 2000 and
                                 // coverage 10 give 0.4 × 2000 ÷ 2 = 400 pages. A zero coverage or
                                 // empty cartridge is forced to 0 to avoid dividing by zero.
-                                pagesLeftCyan = ((double)cart.currentFill / 100) * ((double)nLength / ((double)cart.lastPrintCoverage / 5));
+                                pagesLeftCyan = (cart.currentFill / 100) * ((double)nLength / ((double)cart.lastPrintCoverage / 5));
                             }
                             else
                             {
@@ -1403,7 +1403,7 @@ namespace CX1200Test
                             nLength = (int)cart.fivePercentCap;
                             if ((cart.lastPrintCoverage != 0) && (cart.currentFill > 0))
                             {
-                                pagesLeftMagenta = ((double)cart.currentFill / 100) * ((double)nLength / ((double)cart.lastPrintCoverage / 5));
+                                pagesLeftMagenta = (cart.currentFill / 100) * ((double)nLength / ((double)cart.lastPrintCoverage / 5));
                             }
                             else 
                             {
@@ -1431,7 +1431,7 @@ namespace CX1200Test
                             nLength = (int)cart.fivePercentCap;
                             if ((cart.lastPrintCoverage != 0) && (cart.currentFill > 0))
                             {
-                                pagesLeftYellow = ((double)cart.currentFill / 100) * ((double)nLength / ((double)cart.lastPrintCoverage / 5));
+                                pagesLeftYellow = (cart.currentFill / 100) * ((double)nLength / ((double)cart.lastPrintCoverage / 5));
                             }
                             else
                             {
@@ -1459,7 +1459,7 @@ namespace CX1200Test
                             nLength = (int)cart.fivePercentCap;
                             if ((cart.lastPrintCoverage != 0) && (cart.currentFill > 0))
                             {
-                                pagesLeftBlack = ((double)cart.currentFill / 100) * ((double)nLength / ((double)cart.lastPrintCoverage / 5));
+                                pagesLeftBlack = (cart.currentFill / 100) * ((double)nLength / ((double)cart.lastPrintCoverage / 5));
                             }
                             else
                             {
@@ -1686,7 +1686,7 @@ namespace CX1200Test
             uint prints = 0;
             if (cart.type == CartridgeType.CYAN)
             {
-                dFill = (double)cx1200Status.dwFillCyan;
+                dFill = cx1200Status.dwFillCyan;
                 serial = cx1200Status.tszSerialCyan;
                 install = cx1200Status.tszInstallDateCyan;
                 coverage = cx1200Status.dwLastPageCoverageCyan;
@@ -1695,7 +1695,7 @@ namespace CX1200Test
             }
             else if (cart.type == CartridgeType.MAGENTA)
             {
-                dFill = (double)cx1200Status.dwFillMagenta;
+                dFill = cx1200Status.dwFillMagenta;
                 serial = cx1200Status.tszSerialMagenta;
                 install = cx1200Status.tszInstallDateMagenta;
                 coverage = cx1200Status.dwLastPageCoverageMagenta;
@@ -1704,7 +1704,7 @@ namespace CX1200Test
             }
             else if (cart.type == CartridgeType.YELLOW)
             {
-                dFill = (double)cx1200Status.dwFillYellow;
+                dFill = cx1200Status.dwFillYellow;
                 serial = cx1200Status.tszSerialYellow;
                 install = cx1200Status.tszInstallDateYellow;
                 coverage = cx1200Status.dwLastPageCoverageYellow;
@@ -1713,7 +1713,7 @@ namespace CX1200Test
             }
             else if (cart.type == CartridgeType.BLACK)
             {
-                dFill = (double)cx1200Status.dwFillBlack;
+                dFill = cx1200Status.dwFillBlack;
                 serial = cx1200Status.tszSerialBlack;
                 install = cx1200Status.tszInstallDateBlack;
                 coverage = cx1200Status.dwLastPageCoverageBlack;
@@ -1759,14 +1759,13 @@ namespace CX1200Test
                 trace.LogMsg("** " + cart.type.ToString() + " Prints " + prints.ToString() + " less then saved " + cart.prints.ToString() + " DO NOT UPDATE");
             }
             // Update Carts Rem pages
-            uint tempCapacity = (uint)cart.fivePercentCap;
             int nPrintsRem = 0;
             if (cart.lastPrintCoverage != 0)
             {
                 // Uses the same estimate as the status screen, truncated to int. For example, fill
                 // 25, capacity 1000 and coverage 20 give 0.25 × 1000 ÷ 4 = 62. Zero coverage
                 // yields 0 rather than a division by zero.
-                nPrintsRem = (int)(((double)cart.currentFill / 100) * (tempCapacity / ((double)cart.lastPrintCoverage / 5)));
+                nPrintsRem = (int)((cart.currentFill / 100) * (cart.fivePercentCap / ((double)cart.lastPrintCoverage / 5)));
             }
             else
             {
@@ -1983,7 +1982,7 @@ namespace CX1200Test
                 if (dStockUsed > 0) trace.LogMsg("!!! Stock Used = " + dStockUsed.ToString() + "(" + cx1200Status.dwTotalPagesPrinted + ", " + myCarts.nPagesOnPrinter + ", " + nPageLength + ", " + Properties.Settings.Default.StretchFactorMultiplier + ")");
             }
             // Add The Header and footer if we think a new Job started
-            if (((cx1200Status.dwTotalPagesPrinted - (uint)dwInitialPage) != 0) && (jobStarting == true))
+            if (((cx1200Status.dwTotalPagesPrinted - dwInitialPage) != 0) && (jobStarting == true))
             {
                 jobStarting = false;
                 // THis fudge factor is here because we see teh first record or two is short.  it is like we are in the ruler or gap when the job is done
@@ -2313,7 +2312,7 @@ namespace CX1200Test
                                 // The warning dialogs are shown from the pipe worker. The
                                 // configured delay runs first, and the driver waits for the reply
                                 // until the dialog closes.
-                                System.Threading.Thread.Sleep((int)CX1200Test.Properties.Settings.Default.SleepWhenBringToFront);
+                                System.Threading.Thread.Sleep(CX1200Test.Properties.Settings.Default.SleepWhenBringToFront);
                                 fw.ShowDialog();
                                 myPipes.Write("CX1200 CHECK NOT OK" + '\0');
                                 trace.LogMsg("<<< CX1200 CHECK NOT OK");
@@ -2346,7 +2345,7 @@ namespace CX1200Test
                                     strCartError += "<img src=\"CX1200Test.Bitmaps.InkLow_BlackSmall.png\"/>  <b>" + CartridgeType.BLACK.ToString() + " " + myStringHandler.GetString("CartridgeMissing") + "</b><br/>";
                                 }
                                 backgroundWorkerWatchPipe.ReportProgress(10);
-                                System.Threading.Thread.Sleep((int)CX1200Test.Properties.Settings.Default.SleepWhenBringToFront);
+                                System.Threading.Thread.Sleep(CX1200Test.Properties.Settings.Default.SleepWhenBringToFront);
                                 FormWarn fw = new FormWarn(myStringHandler.GetString("WarningCartsMissingTitle"), strCartError, true, "", "", "");
                                 fw.TopMost = true;
                                 fw.TopLevel = true;
@@ -2373,7 +2372,7 @@ namespace CX1200Test
                                     fw.TopMost = true;
                                     fw.TopLevel = true;
                                     backgroundWorkerWatchPipe.ReportProgress(10);
-                                    System.Threading.Thread.Sleep((int)CX1200Test.Properties.Settings.Default.SleepWhenBringToFront);
+                                    System.Threading.Thread.Sleep(CX1200Test.Properties.Settings.Default.SleepWhenBringToFront);
                                     DialogResult dr = fw.ShowDialog();
                                     // Yes answers PRINT PROOF and drops the job to one copy. Any
                                     // other answer refuses the job.
@@ -2447,7 +2446,7 @@ namespace CX1200Test
                                         trace.LogMsg(cart.type.ToString() + " fivePerPagesInJob: " + fivePerPagesInJob + " nPercentNeeded: " + pagePercentReq);
                                         // Equal counts also warn, so a job that would use the last
                                         // estimated print is flagged.
-                                        if (((uint)cart.lastPrintsRem) <= nCopiesInJob)
+                                        if (cart.lastPrintsRem <= nCopiesInJob)
                                         {
                                             // Not Enought Ink.  Warn User
                                             if (Properties.Settings.Default.UseLabelsNotPages == true)
@@ -2471,7 +2470,7 @@ namespace CX1200Test
                                             {
                                                 nPrintsRemainForJob = (int)cart.lastPrintsRem;
                                             }
-                                            else if (((uint)cart.lastPrintsRem) < nPrintsRemainForJob)
+                                            else if (cart.lastPrintsRem < nPrintsRemainForJob)
                                             {
                                                 nPrintsRemainForJob = (int)cart.lastPrintsRem;
                                             }
@@ -2563,7 +2562,7 @@ namespace CX1200Test
                                 // more than stock minus 15.
                                 if (dStockInJob > (myCarts.stockRemaining - 15))
                                 {
-                                    if (Properties.Settings.Default.CurrentUnits == 0)
+                                    if (Properties.Settings.Default.CurrentUnits == (int)DeviceUnits.Imperial)
                                     {
                                         bWarn = true;
                                         strWarning += "<b>" + myStringHandler.GetString("StockWarning");
@@ -2583,7 +2582,7 @@ namespace CX1200Test
                                     {
                                         nPrintsRemainForJob = (int)nStockInPages;
                                     }
-                                    else if (((uint)nStockInPages) < nPrintsRemainForJob)
+                                    else if (nStockInPages < nPrintsRemainForJob)
                                     {
                                         nPrintsRemainForJob = (int)nStockInPages;
                                     }
@@ -2619,7 +2618,7 @@ namespace CX1200Test
                                     }
                                     strWarning += "<br/><br/>" + myStringHandler.GetString("NotePrintQuality").Replace("%BUTTON%", myStringHandler.GetString("PrintAll")) + "<br/>";
                                     backgroundWorkerWatchPipe.ReportProgress(10);
-                                    System.Threading.Thread.Sleep((int)CX1200Test.Properties.Settings.Default.SleepWhenBringToFront);
+                                    System.Threading.Thread.Sleep(CX1200Test.Properties.Settings.Default.SleepWhenBringToFront);
                                     FormWarn fw = new FormWarn(myStringHandler.GetString("WarningSuppliesLowTitle"), strWarning, false, strWarnFull, myStringHandler.GetString("Abort"), strWarnCut);
                                     fw.TopMost = true;
                                     fw.TopLevel = true;
@@ -2837,12 +2836,9 @@ namespace CX1200Test
             checksum = (byte)(checksum + 0x01);
             buffer[36] = checksum;
             trace.LogMsg("SetFuserOverride called: " + specialDV.ToString() + ", " + checksum.ToString());
-            IntPtr pPrinterBuffer = new System.IntPtr(0);
-            // Exactly 37 bytes are allocated and copied, matching the buffer length and index 36.
-            // Any change to the buffer size must change all three counts.
-            pPrinterBuffer = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(37);
-            System.Runtime.InteropServices.Marshal.Copy(buffer, 0, pPrinterBuffer, 37);
-            PrintLabel.SendBytesToPrinter("FO", CX1200Test.Properties.Settings.Default.DefaultPrinter, pPrinterBuffer, 37);
+            IntPtr pPrinterBuffer = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(buffer.Length);
+            System.Runtime.InteropServices.Marshal.Copy(buffer, 0, pPrinterBuffer, buffer.Length);
+            PrintLabel.SendBytesToPrinter("FO", CX1200Test.Properties.Settings.Default.DefaultPrinter, pPrinterBuffer, buffer.Length);
             System.Runtime.InteropServices.Marshal.FreeCoTaskMem(pPrinterBuffer);
             trace.LogMsg("FuserOverride Sent");
         }
@@ -2924,7 +2920,7 @@ namespace CX1200Test
                 string str = job.Properties["Name"].Value.ToString();
                 // A WMI print job name has the form "printer, job id". The printer part is
                 // compared without regard to case.
-                string[] split = str.Split(new char[] { Convert.ToChar(",") });
+                string[] split = str.Split(new char[] { ',' });
                 string byPrinter = split[0];
                 string fileName = job.Properties["Document"].Value.ToString();
                 if (string.Compare(byPrinter,printerName,true)==0)
@@ -3082,7 +3078,7 @@ namespace CX1200Test
             watchdogTimer++;
             // The timer ticks every 10 seconds, so 6 ticks make a minute. For example,
             // AutoShutdownAfterMin = 20 closes after 120 quiet ticks.
-            ulong nMinWatch = (ulong)watchdogTimer / (ulong)6;
+            ulong nMinWatch = (ulong)watchdogTimer / 6;
             if (nMinWatch >= Properties.Settings.Default.AutoShutdownAfterMin)
             {
                 trace.LogMsg("WATCHDOG Expired  No Activity for " + Properties.Settings.Default.AutoShutdownAfterMin + " min");

@@ -40,7 +40,7 @@ namespace CX1200Test
         {
             // CurrentUnits 0 means feet; any other value shows metres and loads the metric
             // default, so nStockLength holds metres until the form closes.
-            if (Settings.Default.CurrentUnits == 0)
+            if (Settings.Default.CurrentUnits == (int)DeviceUnits.Imperial)
             {
                 this.labelXUnits.Text = "ft";
                 this.nStockLength = Settings.Default.DefaultNewRollLength;
@@ -66,7 +66,7 @@ namespace CX1200Test
         /// </summary>
         private void FormNewStock_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (Settings.Default.CurrentUnits == 0)
+            if (Settings.Default.CurrentUnits == (int)DeviceUnits.Imperial)
             {
                 this.nStockLength = this.integerInputLength.Value;
             }
@@ -74,7 +74,7 @@ namespace CX1200Test
             {
                 // The input is in metres here, so divide by 0.3048 to return feet; the cast
                 // truncates, e.g. 100 m gives 328.08 and returns 328 ft.
-                this.nStockLength = (int)((double)this.integerInputLength.Value / 0.3048);
+                this.nStockLength = (int)(this.integerInputLength.Value / 0.3048);
             }
         }
 

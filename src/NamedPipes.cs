@@ -103,7 +103,7 @@ namespace CX1200Test
 
             try
             {
-                int bytesRead = fStream.Read(readBuffer, 0, 200);
+                int bytesRead = fStream.Read(readBuffer, 0, readBuffer.Length);
 
                 // Zero bytes read means the client closed its end. An empty string is also
                 // returned on any read exception, so callers cannot tell the two apart.
