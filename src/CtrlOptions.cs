@@ -136,7 +136,7 @@ namespace CX1200Test
             //Get the horz offset setting
             System.Text.StringBuilder sb = new System.Text.StringBuilder(256);
             // Only 256 characters are read, so a longer value would be cut short before parsing.
-            uint result = GetPrivateProfileString("Array", "Center Offset", "0.0", sb, 256, PTPrintIniFile);
+            GetPrivateProfileString("Array", "Center Offset", "0.0", sb, 256, PTPrintIniFile);
             string horzOffsetString = sb.ToString();
             double HorzOffset = 0.0;
             try
@@ -403,7 +403,6 @@ namespace CX1200Test
         {
             bool showErrorMessage = true;
             string CX1200IniFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200.ini";
-            FileInfo CX1200File = new FileInfo(CX1200IniFile);
 
             int blankHeader;
 
@@ -428,7 +427,6 @@ namespace CX1200Test
             }
 
             WritePrivateProfileString("CX1200_SETTINGS", "BlankHeader", blankHeader.ToString(), CX1200IniFile);
-            int result = Marshal.GetLastWin32Error();
             // WritePrivateProfileString reports failure through its return value, not an
             // exception, so success is judged by reading the key back and comparing it.
             uint currentHeader = (uint)GetPrivateProfileInt("CX1200_SETTINGS", "BlankHeader", 7, CX1200IniFile);  //Read back the value for verification
@@ -837,7 +835,6 @@ namespace CX1200Test
 
         private void buttonXSetHorzOffset_Click(object sender, EventArgs e)
         {
-            double testInital = doubleInputHorzOffset.Value;
             double horzOffsetInches;
             if (Properties.Settings.Default.CurrentUnits == (int)InputValueST.UNIT.EN)
             {
@@ -851,8 +848,7 @@ namespace CX1200Test
             }
 
             string PTPrintIniFile = GetPTPrintInstallLocation() + "\\" + "PTPrint.ini";
-            System.Text.StringBuilder sb = new System.Text.StringBuilder(256);
-           
+
             // It is written in en-US format to match the parse in UpdateTargetOffsets, which reads
             // it back and redisplays it in the current units.
             WritePrivateProfileString("Array", "Center Offset", horzOffsetInches.ToString(m_EnglishCulture), PTPrintIniFile);

@@ -396,8 +396,7 @@ namespace CX1200Test
                         // The value still counts inches, so the per-unit cost below is the same in
                         // both unit systems.
                         labelsforunit = doubleInputRollLength.Value * 39.37;
-                        double temp = labelLength * 25.4;
-                        labelString = temp.ToString() + " mm";
+                        labelString = (labelLength * 25.4).ToString() + " mm";
                     }
 
                     // now add the label stock price

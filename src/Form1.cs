@@ -929,8 +929,6 @@ namespace CX1200Test
             trace.LogMsg(txt);
             trace.LogMsg("Resetting last job copies to force proof print");
             cx1200Status = CX1200StatusReader.Instance;
-            string sTitleOfWarning = myStringHandler.GetString("NEWFooterLength");
-            string sToneringText = myStringHandler.GetString("EstimatedCost");
             // Setting the last job to 10 copies makes the first multi-copy job after start-up hit
             // the missing-proof warning.
             Properties.Settings.Default.LastJobCopies = 10;
@@ -1808,8 +1806,7 @@ namespace CX1200Test
                 XMLCartridge oCart = myCarts.MoveCartridgeToOldCartridge(CartridgeType.CYAN);
                 if (oCart != null)
                 {
-                    string strTemp = "Moving Cyan Cart to Old Carts Table " + cx1200Status.tszSerialCyan;
-                    trace.LogMsg(strTemp);
+                    trace.LogMsg("Moving Cyan Cart to Old Carts Table " + cx1200Status.tszSerialCyan);
                     myOldCarts.AddCartridgeToOldList(oCart);
                     myOldCarts.CreateXMLAndSave();
                 }
@@ -1847,8 +1844,7 @@ namespace CX1200Test
                 XMLCartridge oCart = myCarts.MoveCartridgeToOldCartridge(CartridgeType.MAGENTA);
                 if (oCart != null)
                 {
-                    string strTemp = "Moving Magenta Cart to Old Carts Table " + cx1200Status.tszSerialMagenta;
-                    trace.LogMsg(strTemp);
+                    trace.LogMsg("Moving Magenta Cart to Old Carts Table " + cx1200Status.tszSerialMagenta);
                     myOldCarts.AddCartridgeToOldList(oCart);
                     myOldCarts.CreateXMLAndSave();
                 }
@@ -1884,8 +1880,7 @@ namespace CX1200Test
                 XMLCartridge oCart = myCarts.MoveCartridgeToOldCartridge(CartridgeType.YELLOW);
                 if (oCart != null)
                 {
-                    string strTemp = "Moving Yellow Cart to Old Carts Table " + cx1200Status.tszSerialYellow;
-                    trace.LogMsg(strTemp);
+                    trace.LogMsg("Moving Yellow Cart to Old Carts Table " + cx1200Status.tszSerialYellow);
                     myOldCarts.AddCartridgeToOldList(oCart);
                     myOldCarts.CreateXMLAndSave();
                 }
@@ -1921,8 +1916,7 @@ namespace CX1200Test
                 XMLCartridge oCart = myCarts.MoveCartridgeToOldCartridge(CartridgeType.BLACK);
                 if (oCart != null)
                 {
-                    string strTemp = "Moving Black Cart to Old Carts Table " + cx1200Status.tszSerialBlack;
-                    trace.LogMsg(strTemp);
+                    trace.LogMsg("Moving Black Cart to Old Carts Table " + cx1200Status.tszSerialBlack);
                     myOldCarts.AddCartridgeToOldList(oCart);
                     myOldCarts.CreateXMLAndSave();
                 }
@@ -2033,8 +2027,7 @@ namespace CX1200Test
 
                 dStockUsed += headerAdder + headerFudge;
                 dStockUsed += footerAdder + footerFudge;
-                string strStartTemp = "Adding header (" + headerAdder + " + " + headerFudge + ") and trailer (" + footerAdder + " + " + footerFudge + ") into stock used";
-                trace.LogMsg(strStartTemp);
+                trace.LogMsg("Adding header (" + headerAdder + " + " + headerFudge + ") and trailer (" + footerAdder + " + " + footerFudge + ") into stock used");
             }
             // Decrenet stock reamain by above adjustments
             if (dStockUsed != 0)
@@ -2065,10 +2058,9 @@ namespace CX1200Test
         {
             trace.LogMsg("Loading Cartridges File " + Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\PTPrint\\CX1200Carts_" + cx1200Status.HostName + ".xml");
             bool bFileOutPrinted = false;
-            Thread the_Thread = Thread.CurrentThread;
             // The English culture keeps decimal points in the XML and log the same on every
             // locale.
-            the_Thread.CurrentCulture = m_EnglishCulture;
+            Thread.CurrentThread.CurrentCulture = m_EnglishCulture;
             do
             {
                 lock (myCarts)
@@ -2593,7 +2585,6 @@ namespace CX1200Test
                                 {
                                     // Log First
                                     trace.LogMsg("!!!! Warning User " + strWarning);
-                                    string strWarnPrint;
                                     string strWarnFull;
                                     string strWarnCut;
                                     // Use labels not pagaes
@@ -2635,8 +2626,7 @@ namespace CX1200Test
                                     {
                                         // The count follows the reply text with no separator. For
                                         // example, 37 pages gives "CX1200 CHECK OK COPIES37".
-                                        string strTemp = "CX1200 CHECK OK COPIES" + nPrintsRemainForJob.ToString() + '\0';
-                                        myPipes.Write(strTemp);
+                                        myPipes.Write("CX1200 CHECK OK COPIES" + nPrintsRemainForJob.ToString() + '\0');
                                         trace.LogMsg("User decided to print " + nPrintsRemainForJob + " pages");
                                         trace.LogMsg("<<< CX1200 CHECK OK COPIES");
                                     }

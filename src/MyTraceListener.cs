@@ -47,7 +47,7 @@ namespace CX1200Test
                         FileStream tmpStream = fileInfo.Open(FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
                         tmpStream.Close();
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
                         // Failed to overwrite the file, so return.
                         return;
@@ -64,7 +64,7 @@ namespace CX1200Test
                     // swallowed, so logging never throws to the caller.
                     base.WriteLine(message);
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     // Failed to write the line, so return.
                     return;

@@ -24,11 +24,7 @@ namespace CX1200Test
         /// </summary>
         public override string ToString()
         {
-            string str = "";
-
-            str = sPath + "  Copies: " + nCopies.ToString() + " CutFile: " + sCutFile + "<br/>";
-
-            return str;
+            return sPath + "  Copies: " + nCopies.ToString() + " CutFile: " + sCutFile + "<br/>";
         }
     }
 }

@@ -66,22 +66,14 @@ namespace CX1200Test
             }
             else
             {
-                bool isAppAlreadyRunning;
+                bool mutexCreated;
                 // The out value is true only when this call created the mutex, so false means
                 // another copy already holds it.
-                Mutex mutex = new Mutex(true, @"Local\CX1200Test", out isAppAlreadyRunning);
+                Mutex mutex = new Mutex(true, @"Local\CX1200Test", out mutexCreated);
                 // Either a held mutex or a second same-named process makes this copy exit without
                 // showing its form.
-                if (!isAppAlreadyRunning || Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length > 1)
+                if (!mutexCreated || Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length > 1)
                 {
-                    Process[] processes = Process.GetProcessesByName("CX1200Test");
-
-                    foreach (Process proc in processes)
-                    {
-                        IntPtr handle = proc.MainWindowHandle;
-                        break;
-                    }
-
                     // Keeps the mutex referenced until this exit.
                     GC.KeepAlive(mutex);
                     return;

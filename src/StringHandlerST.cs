@@ -58,17 +58,9 @@ namespace CX1200Test
             {
                 // get the string from the resource.
                 ss = _resManager.GetString(sID);
-
-                // if the string could not be found...
-                if (ss == null)
-                {
-                    string Base = _resManager.BaseName;
-                    string resSet = _resManager.ResourceSetType.ToString();
-                }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string reason = e.Message;
                 ss = "Unknown";
             }
 

@@ -82,9 +82,8 @@ namespace CX1200Test
                         tmpDoc.Load(reader);
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    string ss = e.Message;
                     // A missing or unreadable file leaves everything unchanged, and no error is
                     // reported.
                     return;
@@ -266,9 +265,8 @@ namespace CX1200Test
                     xmlDoc.Load(reader);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string ss = ex.Message;
                 return;
             }
 
